@@ -215,7 +215,7 @@ namespace TellaRix
 
             // Clearing first lets the method be called again without stacking old tables in the
             // box.
-            this.OG.Controls.Clear();
+            Svuota(this.OG);
 
             if (OGc != "")
             {
@@ -276,7 +276,7 @@ namespace TellaRix
             table1.RowStyles.Add(new RowStyle(SizeType.Percent, 33.33f));
             table1.RowStyles.Add(new RowStyle(SizeType.Percent, 33.33f));
 
-            this.FG.Controls.Clear();
+            Svuota(this.FG);
 
             if (FGc != "")
             {
@@ -331,7 +331,7 @@ namespace TellaRix
             table1.RowStyles.Add(new RowStyle(SizeType.Percent, 50f));
             table1.RowStyles.Add(new RowStyle(SizeType.Percent, 50f));
 
-            this.Color.Controls.Clear();
+            Svuota(this.Color);
 
             if (Color != "")
             {
@@ -375,7 +375,7 @@ namespace TellaRix
             table1.RowStyles.Add(new RowStyle(SizeType.Percent, 33.33f));
             table1.RowStyles.Add(new RowStyle(SizeType.Percent, 33.33f));
 
-            this.IBU.Controls.Clear();
+            Svuota(this.IBU);
 
             if (Formula != "")
             {
@@ -432,7 +432,7 @@ namespace TellaRix
             table1.RowStyles.Add(new RowStyle(SizeType.Percent, 33.33f));
             table1.RowStyles.Add(new RowStyle(SizeType.Percent, 33.33f));
 
-            this.Alcol.Controls.Clear();
+            Svuota(this.Alcol);
 
 
             if (Calorie != "")
@@ -490,7 +490,7 @@ namespace TellaRix
             table1.RowStyles.Add(new RowStyle(SizeType.Percent, 33.33f));
             table1.RowStyles.Add(new RowStyle(SizeType.Percent, 33.33f));
 
-            this.Carb.Controls.Clear();
+            Svuota(this.Carb);
 
             if (CarbType != "")
             {
@@ -543,9 +543,9 @@ namespace TellaRix
             // With the same mask, nothing is reloaded and existing values are kept.
             if (CalculationNumber != n)
             {
-                // Clearing removes the boxes from the panel but does not dispose them. Fields for
-                // bits missing from the new mask keep pointing at the old, detached boxes.
-                flowLayoutPanel1.Controls.Clear();
+                // The old boxes are removed and disposed. Fields for bits missing from the new mask
+                // keep pointing at them.
+                Svuota(flowLayoutPanel1);
 
                 this.main_db.Open();
                 SQLiteTransaction t = this.main_db.BeginTransaction();
@@ -640,6 +640,20 @@ namespace TellaRix
                 // on the next call with the same mask.
                 CalculationNumber = n;
             }
+        }
+
+        /// <summary>
+        /// Removes the controls of c and disposes them. Clear alone leaves the removed labels alive
+        /// with their windows, and under Mono they are still painted once this window has closed
+        /// and its image list is empty, which throws.
+        /// </summary>
+        private static void Svuota(Control c)
+        {
+            Control[] vecchi = new Control[c.Controls.Count];
+            c.Controls.CopyTo(vecchi, 0);
+            c.Controls.Clear();
+            foreach (Control v in vecchi)
+                v.Dispose();
         }
 
         protected override void Dispose(bool disposing)

@@ -129,6 +129,7 @@ namespace TellaRix.Tests
                     UI.Click(o, "button1");
                 });
                 Assert.StartsWith("Calcolata: 1.053#", Results(r)["Densità Iniziale (OG)"]);
+                Label old = UI.All(UI.Get<RiassuntoCalcoli>(r, "Calcoli")).OfType<Label>().First();
 
                 var list = UI.Get<ListView>(r, "listView1");
                 r.Show();
@@ -140,6 +141,8 @@ namespace TellaRix.Tests
                 });
                 // 1051.68 points over 25 l.
                 Assert.StartsWith("Calcolata: 1.042#", Results(r)["Densità Iniziale (OG)"]);
+                // The replaced lines are disposed, not left alive to be painted after the window closes.
+                Assert.True(old.IsDisposed);
                 UI.Answer(() => r.Close(), DialogResult.Yes);
             }
         }
