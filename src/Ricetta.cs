@@ -1743,6 +1743,9 @@ namespace TellaRix
             // Setta il nome del file di stampa
             printPreviewDialog1.Text += " - " + this.Text;
 
+            // Mono's preview reuses a controller that the print dialog or an earlier preview left
+            // on the document; from the plain one it makes its own
+            printDocument1.PrintController = new StandardPrintController();
             printPreviewDialog1.ShowDialog();
 
         }
@@ -1808,6 +1811,8 @@ namespace TellaRix
 
         private void stampaToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // Il dialogo di stampa di Mono avvolge il controller che trova: quello della stampante
+            printDocument1.PrintController = new StandardPrintController();
             if (printDialog1.ShowDialog() == DialogResult.OK)
                 printDocument1.Print();
         }
@@ -2032,7 +2037,10 @@ namespace TellaRix
             for (int t = 0; t < f.Length; t++)
                 f[t] = new Font(FontFamily.GenericSansSerif, corpo[t], t < 2 ? FontStyle.Bold : FontStyle.Regular);
 
-            // La pagina è in centesimi di pollice
+            // La pagina è in centesimi di pollice; la grafica che Mono dà per la stampante disegna
+            // in punti
+            if (!printDocument1.PrintController.IsPreview && Type.GetType("Mono.Runtime") != null)
+                g.ScaleTransform(0.72f, 0.72f);
             e.HasMorePages = impagina(e.MarginBounds, 100f / 72f,
                 (s, t) => g.MeasureString(s, f[t]).Width,
                 (s, t, x, y) => g.DrawString(s, f[t], Brushes.Black, x, y),

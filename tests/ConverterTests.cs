@@ -82,43 +82,10 @@ namespace TellaRix.Tests
             return UI.NewRecipe(ws);
         }
 
-        /// <summary>
-        /// Clicks Apri Sostituendo. Mono's OpenFileDialog is a Form: as a user would, the test picks
-        /// "TellaRix 1.2 Files (*.wbb)", types the file's name and clicks Open. Each later window (a
-        /// message box) gets answer. Returns how many message boxes came.
-        /// </summary>
+        /// <summary>Clicks Apri Sostituendo and opens the file as "TellaRix 1.2 Files (*.wbb)".</summary>
         static int Open(Ricetta r, string file, DialogResult answer)
         {
-            var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            int boxes = 0;
-            Exception error = null;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => !seen.Contains(o) && o.Visible && !(o is Ricetta));
-                if (f == null) return;
-                seen.Add(f);
-                try
-                {
-                    ComboBox types = UI.All(f).OfType<ComboBox>().FirstOrDefault(c => c.Items.Contains("TellaRix 1.2 Files (*.wbb)"));
-                    if (types == null)
-                    {
-                        boxes++;
-                        f.DialogResult = answer;
-                        f.Close();
-                        return;
-                    }
-                    types.SelectedIndex = 1;
-                    UI.All(f).OfType<ComboBox>().Single(c => c != types && c.GetType() == typeof(ComboBox)).Text = file;
-                    ((Button)f.AcceptButton).PerformClick();
-                }
-                catch (Exception ex) { error = ex; f.Close(); }
-            };
-            timer.Start();
-            try { UI.Click(r, "apriToolStripMenuItem"); }
-            finally { timer.Stop(); timer.Dispose(); }
-            if (error != null) throw new Exception("while answering the dialogs", error);
-            return boxes;
+            return UI.FileDialog(() => UI.Click(r, "apriToolStripMenuItem"), "TellaRix 1.2 Files (*.wbb)", file, answer);
         }
     }
 }

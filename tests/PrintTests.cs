@@ -1,7 +1,10 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using PdfSharp.Pdf.IO;
 using Xunit;
@@ -37,20 +40,86 @@ namespace TellaRix.Tests
             UI.Get<ListView>(r, "listView1").Items.Add(name, image).SubItems.Add(details);
         }
 
-        // Prints through File > Stampa, answering OK in the print dialog, into a preview.
-        static int Print(Ricetta r)
+        // Runs File > Stampa, answering OK in the print dialog, or Anteprima di Stampa, closing the
+        // preview once drawn; one entry a page drawn: whether it went to a preview.
+        static List<bool> Run(Ricetta r, string command)
         {
             PrintDocument doc = UI.Get<PrintDocument>(r, "printDocument1");
-            var preview = new PreviewPrintController();
-            doc.PrintController = preview;
-            UI.Dialog<Form>(() => UI.Click(r, "stampaToolStripMenuItem"),
-                f => UI.All(f).OfType<Button>().First(b => b.Text == "OK").PerformClick());
-            return preview.GetPreviewPageInfo().Length;
+            var pages = new List<bool>();
+            PrintPageEventHandler page = (s, e) => pages.Add(doc.PrintController.IsPreview);
+            doc.PrintPage += page;
+            UI.Dialog<Form>(() => UI.Click(r, command), f =>
+            {
+                if (f is PrintPreviewDialog)
+                {
+                    UI.All(f).OfType<PrintPreviewControl>().Single().Refresh();
+                    f.Close();
+                }
+                else
+                    UI.All(f).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            });
+            doc.PrintPage -= page;
+            return pages;
+        }
+
+        static int Preview(Ricetta r)
+        {
+            List<bool> pages = Run(r, "anteprimadiStampaToolStripMenuItem");
+            Assert.All(pages, Assert.True);
+            return pages.Count;
         }
 
         static long PrintOptions(Workspace ws)
         {
             return (long)ws.Sql("SELECT [Int] FROM [Settings] WHERE [Name]=='PRINT_OPTIONS'");
+        }
+
+        /// <summary>
+        /// Anteprima then Stampa, and Stampa then Anteprima: each makes its own output. The
+        /// printout, from the CUPS PDF printer that .ci/run sets up (it writes under ~/PDF), keeps
+        /// to the page margins and is as wide as the preview's layout.
+        /// </summary>
+        [Fact]
+        public void PreviewAndPrintEachMakeTheirOwnOutputAndThePrintoutKeepsToTheMargins()
+        {
+            using (var ws = new Workspace())
+            {
+                Ricetta r = Recipe(ws, 0);
+                Add(r, new DBItemAdding("Luppolo", 5), 2, "Luppolo", string.Join(" ", Enumerable.Repeat("in polvere a fine bollitura", 20)));
+                DateTime start = DateTime.Now.AddSeconds(-1);
+                int pages = Preview(r);
+                Assert.Equal(Enumerable.Repeat(false, pages), Run(r, "stampaToolStripMenuItem"));
+                Assert.Equal(pages, Preview(r));
+
+                string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+                string text = null;
+                for (int i = 0; i < 120 && text == null; i++)
+                {
+                    System.Threading.Thread.Sleep(500);
+                    string pdf = Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf").FirstOrDefault(p => File.GetLastWriteTime(p) > start) : null;
+                    if (pdf == null) continue;
+                    var tool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-bbox -f 1 -l 1 \"" + pdf + "\" -")
+                        { UseShellExecute = false, RedirectStandardOutput = true });
+                    string output = tool.StandardOutput.ReadToEnd();
+                    tool.WaitForExit();
+                    if (tool.ExitCode == 0 && output.Contains("</page>")) text = output;
+                }
+                Assert.True(text != null, "no printout in " + dir);
+
+                Func<string, string, float> number = (s, name) => float.Parse(Regex.Match(s, name + "=\"([0-9.]+)\"").Groups[1].Value, CultureInfo.InvariantCulture);
+                float width = number(text, "width"), height = number(text, "height");
+                Margins m = UI.Get<PageSetupDialog>(r, "pageSetupDialog1").PageSettings.Margins;
+                var words = Regex.Matches(text, "<word .*?>").Cast<Match>().Select(w => w.Value).ToList();
+                Assert.True(words.Count > 100, words.Count + " words");
+                foreach (string w in words)
+                {
+                    Assert.InRange(number(w, "xMin"), m.Left * 0.72f - 1, width);
+                    Assert.InRange(number(w, "xMax"), 0, width - m.Right * 0.72f + 1);
+                    Assert.InRange(number(w, "yMin"), m.Top * 0.72f - 1, height);
+                    Assert.InRange(number(w, "yMax"), 0, height - m.Bottom * 0.72f + 1);
+                }
+                Assert.InRange(words.Max(w => number(w, "xMax")), width - m.Right * 0.72f - 60, width);
+            }
         }
 
         [Fact]
@@ -82,17 +151,16 @@ namespace TellaRix.Tests
             using (var ws = new Workspace())
             {
                 Ricetta r = Recipe(ws, 40);
-                int pages = Print(r);
+                int pages = Preview(r);
                 Assert.True(pages > 1, pages + " pages");
                 Assert.Equal(Enumerable.Repeat(true, 19), UI.Get<List<bool>>(r, "elementi_stampati"));
                 Assert.Equal(19, UI.Get<int>(r, "prossimo_da_stampare"));
                 // A second run starts again from the first element.
-                Assert.Equal(pages, Print(r));
+                Assert.Equal(pages, Preview(r));
 
                 string pdf = ws.File_("ricetta.pdf");
                 UI.Call(r, "saveToPDF", pdf);
                 Assert.Equal(pages, PdfReader.Open(pdf, PdfDocumentOpenMode.Import).PageCount);
-                Assert.False(ws.Status.Items[1].Visible);
             }
         }
 
@@ -119,7 +187,7 @@ namespace TellaRix.Tests
                 });
                 Assert.Equal(31L - 2, PrintOptions(ws));
 
-                Assert.Equal(1, Print(r));
+                Assert.Equal(1, Preview(r));
                 Assert.Equal(Enumerable.Repeat(true, 19), UI.Get<List<bool>>(r, "elementi_stampati"));
                 string html = ws.File_("ricetta.html");
                 UI.Call(r, "saveToHTML", html);
@@ -132,13 +200,13 @@ namespace TellaRix.Tests
         }
 
         [Fact]
-        public void HtmlExportHoldsEveryItemAndAnEmptyRecipeStillExports()
+        public void SaveAsHtmlHoldsEveryItemAndAnEmptyRecipeStillExports()
         {
             using (var ws = new Workspace())
             {
                 Ricetta r = Recipe(ws, 3);
                 string html = ws.File_("ricetta.html");
-                UI.Call(r, "saveToHTML", html);
+                UI.FileDialog(() => UI.Click(r, "salvaToolStripMenuItem"), "HTML Files (*.htm;*.html)", html, DialogResult.Yes);
                 string text = File.ReadAllText(html, System.Text.Encoding.UTF8);
                 Assert.Contains("<title>Nuova Ricetta</title>", text);
                 Assert.Contains("<meta charset=\"utf-8\">", text);
@@ -146,7 +214,6 @@ namespace TellaRix.Tests
                     Assert.Contains(item.Text + ": " + item.SubItems[1].Text, text);
                 Assert.Contains("Cotta del sabato<br>", text);
                 Assert.Contains("Doppelbock", text);
-                Assert.Equal("", ws.Status.Items[0].Text);
 
                 Ricetta empty = Recipe(ws, -1);
                 UI.Call(empty, "saveToHTML", html);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -122,6 +123,45 @@ namespace TellaRix.Tests
             });
             r.Show();
             return r;
+        }
+
+        /// <summary>
+        /// Runs open, which shows Mono's open or save file dialog (a Form): as a user would, picks
+        /// the file type of that text, types the file's name and clicks the accept button. Each
+        /// later window but a recipe (a message box) gets answer. Returns how many message boxes came.
+        /// </summary>
+        public static int FileDialog(Action open, string type, string file, DialogResult answer)
+        {
+            var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            int boxes = 0;
+            Exception error = null;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => !seen.Contains(o) && o.Visible && !(o is Ricetta));
+                if (f == null) return;
+                seen.Add(f);
+                try
+                {
+                    ComboBox types = All(f).OfType<ComboBox>().FirstOrDefault(c => c.Items.Contains(type));
+                    if (types == null)
+                    {
+                        boxes++;
+                        f.DialogResult = answer;
+                        f.Close();
+                        return;
+                    }
+                    types.SelectedIndex = types.Items.IndexOf(type);
+                    All(f).OfType<ComboBox>().Single(c => c != types && c.GetType() == typeof(ComboBox)).Text = file;
+                    ((Button)f.AcceptButton).PerformClick();
+                }
+                catch (Exception ex) { error = ex; f.Close(); }
+            };
+            timer.Start();
+            try { open(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            if (error != null) throw new Exception("while answering the dialogs", error);
+            return boxes;
         }
 
         /// <summary>Selects the item of that text in a list, as a user picks it.</summary>
