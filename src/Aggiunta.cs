@@ -67,6 +67,7 @@ namespace TellaRix
                         if (dbItemAdding.Unit == ((DBItemUnit)comboBox2.Items[i]).ID)
                             comboBox2.SelectedIndex = i;
                     numericUpDown1.Value = Convert.ToDecimal(dbItemAdding.Quant);
+                    list.Items[ID].Group = list.Groups[5];
                 }
             }
             catch

@@ -175,6 +175,7 @@ namespace TellaRix
 
         private static void SetValue(NumericUpDown n, double value)
         {
+            value = Math.Min(decimal.ToDouble(n.Maximum), Math.Max(decimal.ToDouble(n.Minimum), value));
             n.Value = Math.Min(n.Maximum, Math.Max(n.Minimum, Math.Round(new decimal(value), n.DecimalPlaces)));
         }
 

@@ -243,6 +243,7 @@ namespace TellaRix
             tableLayoutPanel2.RowCount = 1;
             tableLayoutPanel2.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
             tableLayoutPanel2.TabIndex = 0;
+            numericUpDown2.DecimalPlaces = 2;
             numericUpDown2.Dock = DockStyle.Fill;
             numericUpDown2.Maximum = 1000m;
             numericUpDown2.Name = "numericUpDown2";

@@ -47,6 +47,7 @@ namespace TellaRix
                     numericUpDown1.Value = dbItemNotes.Cotta;
                     dateTimePicker1.Value = new DateTime(dbItemNotes.Produzione);
                     dateTimePicker2.Value = new DateTime(dbItemNotes.Imbottigliamento);
+                    list.Items[ID].Group = list.Groups[8];
                 }
             }
             catch

@@ -67,6 +67,7 @@ namespace TellaRix
                         if (dbItemSugar.Unit == ((DBItemUnit)comboBox2.Items[i]).ID)
                             comboBox2.SelectedIndex = i;
                     numericUpDown1.Value = Convert.ToDecimal(dbItemSugar.Quant);
+                    list.Items[ID].Group = list.Groups[2];
                 }
             }
             catch

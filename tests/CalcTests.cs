@@ -159,6 +159,7 @@ namespace TellaRix.Tests
                 UI.Dialog<Dati_tecnici>(() => command.PerformClick(), d =>
                 {
                     Assert.Equal("1.053", UI.Get<TextBox>(d, "textBox1").Text);
+                    UI.Get<NumericUpDown>(d, "numericUpDown3").Value = 0; // 0 SG is below any °Plato
                     UI.Get<ComboBox>(d, "comboBox3").SelectedIndex = 1;
                     // FG 1.011568 in °Plato: 259 - 259 / SG.
                     Assert.Equal("2.962", UI.Get<TextBox>(d, "textBox2").Text);

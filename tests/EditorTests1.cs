@@ -116,20 +116,21 @@ namespace TellaRix.Tests
                 {
                     Assert.Equal(new[] { 6.2m, 60m, 1.5m }, new[] { Value(d, "numericUpDown1"), Value(d, "numericUpDown2"), Value(d, "numericUpDown3") });
                     Assert.Equal("oz", UI.Get<ComboBox>(d, "comboBox3").Text);
-                    Set(d, "numericUpDown2", 1m);
+                    Set(d, "numericUpDown2", 1.5m);
                     Pick(d, "comboBox2", "h");
                     UI.Click(d, "button1");
                 });
-                Check(r, "Cascade", 3, 3, "Luppolo: Cascade; Alfa acidi: 6.2 %; Tempo di bollitura: 1 h; Quantità: 1.5 oz");
+                Check(r, "Cascade", 3, 3, "Luppolo: Cascade; Alfa acidi: 6.2 %; Tempo di bollitura: 1.5 h; Quantità: 1.5 oz");
                 h = (DBItemHop)Objs(r)[0];
 
                 UI.Edit<Luppolo>(r, 0, d =>
                 {
+                    Assert.Equal("1.50", UI.Get<NumericUpDown>(d, "numericUpDown2").Text);
                     Pick(d, "comboBox1", "Magnum");
                     UI.Click(d, "button2");
                 });
                 Assert.Same(h, Objs(r)[0]);
-                Check(r, "Cascade", 3, 3, "Luppolo: Cascade; Alfa acidi: 6.2 %; Tempo di bollitura: 1 h; Quantità: 1.5 oz");
+                Check(r, "Cascade", 3, 3, "Luppolo: Cascade; Alfa acidi: 6.2 %; Tempo di bollitura: 1.5 h; Quantità: 1.5 oz");
                 Close(r);
             }
         }

@@ -46,7 +46,8 @@ namespace TellaRix.Tests
                     Assert.True(stile.Visible);
                     UI.Click(stile, "button2");
                 });
-                Assert.Contains("Nessuno stile selezionato.", warning);
+                Assert.StartsWith("Nessuno stile selezionato.\nScegliere uno stile dall'elenco.\n", warning);
+                Assert.DoesNotContain("%", warning);
                 Assert.Empty(UI.Get<ListView>(r, "listView1").Items);
                 Assert.True(UI.Get<ToolStripMenuItem>(r, "settaStileELitriToolStripMenuItem").Enabled);
             }

@@ -21,7 +21,8 @@ INSERT INTO [Settings] (Name, String, Int, Float) VALUES
 ('STYLE_ALC_NAME', 'Alcol', NULL, NULL),
 ('STYLE_IBU_NAME', 'IBU', NULL, NULL),
 ('STYLE_INFO', 'Gruppo: %STYLE%%NEWLINE%OG: %OG%%NEWLINE%FG: %FG%%NEWLINE%Alcol: %ALCOL% %%NEWLINE%IBU: %IBU%%NEWLINE%Colore (EBC): %COLOR%%NEWLINE%Corpo: %BODY%', NULL, NULL),
-('WARNING_STYLE_NOT_SELECTED', 'Nessuno stile selezionato.%NEWLINE%Scegliere uno stile dall''elenco.', NULL, NULL),
+('WARNING_STYLE_NOT_SELECTED', 'Nessuno stile selezionato.
+Scegliere uno stile dall''elenco.', NULL, NULL),
 ('WARNING_STYLE_NOT_SELECTED_CAPTION', 'Attenzione', NULL, NULL),
 ('DEFAULT_BATCH_UNIT', NULL, 1, NULL),
 ('DEFAULT_BOILING_UNIT', NULL, 1, NULL),
