@@ -15,10 +15,6 @@ namespace TellaRix
             Name = name;
         }
 
-        public DBItemAdding()
-        {
-        }
-
         public override string ToString()
         {
             return Name;

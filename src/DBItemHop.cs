@@ -18,10 +18,6 @@ namespace TellaRix
             Name = name;
         }
 
-        public DBItemHop()
-        {
-        }
-
         public override string ToString()
         {
             return Name;

@@ -15,10 +15,6 @@ namespace TellaRix
             Name = name;
         }
 
-        public DBItemSugar()
-        {
-        }
-
         public override string ToString()
         {
             return Name;

@@ -36,6 +36,7 @@ namespace TellaRix
                 objs = obj;
 
                 main_db.Open();
+                SQLiteTransaction sqLiteTransaction = main_db.BeginTransaction();
                 SQLiteCommand sqLiteCommand = main_db.CreateCommand();
                 sqLiteCommand.CommandText = "SELECT * FROM [Yeasts];";
                 SQLiteDataReader sqLiteDataReader0 = sqLiteCommand.ExecuteReader();
@@ -47,6 +48,8 @@ namespace TellaRix
                 while (sqLiteDataReader1.Read())
                     comboBox2.Items.Add(new DBItemUnit(sqLiteDataReader1.GetString(2), sqLiteDataReader1.GetInt32(0)));
                 sqLiteDataReader1.Close();
+
+                sqLiteTransaction.Commit();
                 main_db.Close();
 
                 comboBox1.SelectedIndex = 0;
@@ -154,8 +157,9 @@ namespace TellaRix
             tableLayoutPanel1.Dock = DockStyle.Fill;
             tableLayoutPanel1.Name = "tableLayoutPanel1";
             tableLayoutPanel1.RowCount = 3;
-            for (int r = 0; r < 3; r++)
-                tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 33.33333f));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 33.33333f));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 33.33333f));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 33.33333f));
             tableLayoutPanel1.Size = new System.Drawing.Size(300, 180);
             tableLayoutPanel1.TabIndex = 0;
             groupBox1.Controls.Add(comboBox1);

@@ -42,6 +42,7 @@ namespace TellaRix
                 objs = obj;
 
                 main_db.Open();
+                SQLiteTransaction sqLiteTransaction = main_db.BeginTransaction();
                 SQLiteCommand sqLiteCommand = main_db.CreateCommand();
                 sqLiteCommand.CommandText = "SELECT * FROM [Hops];";
                 SQLiteDataReader sqLiteDataReader0 = sqLiteCommand.ExecuteReader();
@@ -62,6 +63,8 @@ namespace TellaRix
                 while (sqLiteDataReader2.Read())
                     comboBox3.Items.Add(new DBItemUnit(sqLiteDataReader2.GetString(2), sqLiteDataReader2.GetInt32(0)));
                 sqLiteDataReader2.Close();
+
+                sqLiteTransaction.Commit();
                 main_db.Close();
 
                 comboBox1.SelectedIndexChanged += new EventHandler(comboBox1_SelectedIndexChanged);
@@ -202,8 +205,11 @@ namespace TellaRix
             tableLayoutPanel1.Dock = DockStyle.Fill;
             tableLayoutPanel1.Name = "tableLayoutPanel1";
             tableLayoutPanel1.RowCount = 5;
-            for (int r = 0; r < 5; r++)
-                tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20f));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20f));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20f));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20f));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20f));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20f));
             tableLayoutPanel1.Size = new System.Drawing.Size(300, 300);
             tableLayoutPanel1.TabIndex = 0;
             groupBox1.Controls.Add(comboBox1);

@@ -42,6 +42,7 @@ namespace TellaRix
                 objs = obj;
 
                 main_db.Open();
+                SQLiteTransaction sqLiteTransaction = main_db.BeginTransaction();
                 SQLiteCommand sqLiteCommand = main_db.CreateCommand();
                 sqLiteCommand.CommandText = "SELECT * FROM [Malts];";
                 SQLiteDataReader sqLiteDataReader0 = sqLiteCommand.ExecuteReader();
@@ -57,6 +58,8 @@ namespace TellaRix
                 while (sqLiteDataReader1.Read())
                     comboBox2.Items.Add(new DBItemUnit(sqLiteDataReader1.GetString(2), sqLiteDataReader1.GetInt32(0)));
                 sqLiteDataReader1.Close();
+
+                sqLiteTransaction.Commit();
                 main_db.Close();
 
                 comboBox1.SelectedIndexChanged += new EventHandler(colore_Changed);
@@ -196,8 +199,11 @@ namespace TellaRix
             tableLayoutPanel1.Dock = DockStyle.Fill;
             tableLayoutPanel1.Name = "tableLayoutPanel1";
             tableLayoutPanel1.RowCount = 5;
-            for (int r = 0; r < 5; r++)
-                tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20f));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20f));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20f));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20f));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20f));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20f));
             tableLayoutPanel1.Size = new System.Drawing.Size(300, 300);
             tableLayoutPanel1.TabIndex = 0;
             groupBox1.Controls.Add(comboBox1);

@@ -155,8 +155,12 @@ namespace TellaRix
             tableLayoutPanel2.Dock = DockStyle.Fill;
             tableLayoutPanel2.Name = "tableLayoutPanel2";
             tableLayoutPanel2.RowCount = 6;
-            for (int i = 0; i < 6; i++)
-                tableLayoutPanel2.RowStyles.Add(new RowStyle(SizeType.Percent, 16.66667f));
+            tableLayoutPanel2.RowStyles.Add(new RowStyle(SizeType.Percent, 16.66667f));
+            tableLayoutPanel2.RowStyles.Add(new RowStyle(SizeType.Percent, 16.66667f));
+            tableLayoutPanel2.RowStyles.Add(new RowStyle(SizeType.Percent, 16.66667f));
+            tableLayoutPanel2.RowStyles.Add(new RowStyle(SizeType.Percent, 16.66667f));
+            tableLayoutPanel2.RowStyles.Add(new RowStyle(SizeType.Percent, 16.66667f));
+            tableLayoutPanel2.RowStyles.Add(new RowStyle(SizeType.Percent, 16.66667f));
             groupBox1.Controls.Add(textBox1);
             groupBox1.Dock = DockStyle.Fill;
             groupBox1.Name = "groupBox1";

@@ -14,15 +14,22 @@ namespace TellaRix
         private SQLiteConnection main_db;
         private GroupBox groupBox1;
         private TableLayoutPanel tableLayoutPanel1;
-        private CheckBox[] sezioni;
+        private CheckBox checkBox1;
+        private CheckBox checkBox2;
+        private CheckBox checkBox3;
+        private CheckBox checkBox4;
+        private CheckBox checkBox5;
         private Button button1;
         private Button button2;
+        private CheckBox[] sezioni;
 
         public OpzioniStampa(SQLiteConnection main_base)
         {
             InitializeComponent();
 
             main_db = main_base;
+            // One check box per bit, lowest bit first.
+            sezioni = new CheckBox[] { checkBox1, checkBox2, checkBox3, checkBox4, checkBox5 };
             main_db.Open();
             SQLiteTransaction t = main_db.BeginTransaction();
             SQLiteCommand cmd = main_db.CreateCommand();
@@ -68,11 +75,13 @@ namespace TellaRix
 
         private void InitializeComponent()
         {
-            string[] testi = { "Dati della ricetta e stile", "Ingredienti", "Carbonazione e misure",
-                "Risultati dei calcoli", "Note" };
             groupBox1 = new GroupBox();
             tableLayoutPanel1 = new TableLayoutPanel();
-            sezioni = new CheckBox[testi.Length];
+            checkBox1 = new CheckBox();
+            checkBox2 = new CheckBox();
+            checkBox3 = new CheckBox();
+            checkBox4 = new CheckBox();
+            checkBox5 = new CheckBox();
             button1 = new Button();
             button2 = new Button();
             groupBox1.SuspendLayout();
@@ -89,20 +98,49 @@ namespace TellaRix
             // tableLayoutPanel1
             tableLayoutPanel1.ColumnCount = 1;
             tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f));
+            tableLayoutPanel1.Controls.Add(checkBox1, 0, 0);
+            tableLayoutPanel1.Controls.Add(checkBox2, 0, 1);
+            tableLayoutPanel1.Controls.Add(checkBox3, 0, 2);
+            tableLayoutPanel1.Controls.Add(checkBox4, 0, 3);
+            tableLayoutPanel1.Controls.Add(checkBox5, 0, 4);
             tableLayoutPanel1.Dock = DockStyle.Fill;
             tableLayoutPanel1.Name = "tableLayoutPanel1";
-            tableLayoutPanel1.RowCount = testi.Length;
-            for (int i = 0; i < testi.Length; i++)
-            {
-                sezioni[i] = new CheckBox();
-                sezioni[i].Dock = DockStyle.Fill;
-                sezioni[i].Name = "checkBox" + (i + 1);
-                sezioni[i].TabIndex = i;
-                sezioni[i].Text = testi[i];
-                sezioni[i].UseVisualStyleBackColor = true;
-                tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20f));
-                tableLayoutPanel1.Controls.Add(sezioni[i], 0, i);
-            }
+            tableLayoutPanel1.RowCount = 5;
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20f));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20f));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20f));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20f));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20f));
+            // checkBox1
+            checkBox1.Dock = DockStyle.Fill;
+            checkBox1.Name = "checkBox1";
+            checkBox1.TabIndex = 0;
+            checkBox1.Text = "Dati della ricetta e stile";
+            checkBox1.UseVisualStyleBackColor = true;
+            // checkBox2
+            checkBox2.Dock = DockStyle.Fill;
+            checkBox2.Name = "checkBox2";
+            checkBox2.TabIndex = 1;
+            checkBox2.Text = "Ingredienti";
+            checkBox2.UseVisualStyleBackColor = true;
+            // checkBox3
+            checkBox3.Dock = DockStyle.Fill;
+            checkBox3.Name = "checkBox3";
+            checkBox3.TabIndex = 2;
+            checkBox3.Text = "Carbonazione e misure";
+            checkBox3.UseVisualStyleBackColor = true;
+            // checkBox4
+            checkBox4.Dock = DockStyle.Fill;
+            checkBox4.Name = "checkBox4";
+            checkBox4.TabIndex = 3;
+            checkBox4.Text = "Risultati dei calcoli";
+            checkBox4.UseVisualStyleBackColor = true;
+            // checkBox5
+            checkBox5.Dock = DockStyle.Fill;
+            checkBox5.Name = "checkBox5";
+            checkBox5.TabIndex = 4;
+            checkBox5.Text = "Note";
+            checkBox5.UseVisualStyleBackColor = true;
             // button1
             button1.Location = new System.Drawing.Point(42, 174);
             button1.Name = "button1";

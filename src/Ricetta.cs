@@ -2192,31 +2192,6 @@ private void apriToolStripMenuItem_Click(object sender, EventArgs e)
             saveFileDialog1.Filter = "TellaRix 2.0 Files (*.wb2)|*.wb2|HTML Files (*.htm;*.html)|*.htm;*.html|Files Adobe PDF (*.pdf)|*.pdf";
         }
 
-        /// <summary>
-        /// Shows the progress of an export and reads the print options, which also builds the
-        /// elements to export, as for the printout.
-        /// </summary>
-        private void iniziaEsportazione()
-        {
-            progbar.Visible = true;
-            infolabel.Visible = true;
-
-            // Scrivi le info nella stato "Esportazione del File"
-            ResourceManager RM = new ResourceManager("TellaRix.Strings", System.Reflection.Assembly.GetEntryAssembly());
-            infolabel.Text = (string)RM.GetObject("fileExporting");
-            statusbar.Update();
-
-            printDocument1_BeginPrint(this, null);
-        }
-
-        private void fineEsportazione()
-        {
-            progbar.Visible = false;
-            infolabel.Visible = false;
-            progbar.Value = 0;
-            infolabel.Text = "";
-        }
-
         // L'immagine in formato PNG
         private byte[] png(Image immagine)
         {
@@ -2231,7 +2206,8 @@ private void apriToolStripMenuItem_Click(object sender, EventArgs e)
         /// </summary>
         private void saveToHTML(string filename)
         {
-            iniziaEsportazione();
+            // Legge le opzioni di stampa e gli elementi da esportare, come per la stampa
+            printDocument1_BeginPrint(this, null);
 
             Func<string, string> testo = s => s.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\r", "").Replace("\n", "<br>\n");
             StringBuilder html = new StringBuilder("<!DOCTYPE html>\n<html>\n<head>\n<meta charset=\"utf-8\">\n<title>" +
@@ -2250,12 +2226,9 @@ private void apriToolStripMenuItem_Click(object sender, EventArgs e)
                         html.Append(testo(el[j]) + "<br>\n");
                     html.Append("</p>\n");
                 }
-                progbar.Value = i * 5;
             }
             html.Append("</body>\n</html>\n");
             File.WriteAllText(filename, html.ToString(), Encoding.UTF8);
-
-            fineEsportazione();
         }
 
         /// <summary>
@@ -2264,7 +2237,7 @@ private void apriToolStripMenuItem_Click(object sender, EventArgs e)
         /// </summary>
         private void saveToPDF(string filename)
         {
-            iniziaEsportazione();
+            printDocument1_BeginPrint(this, null);
 
             // Su Linux PDFsharp non trova caratteri da sé
             if (GlobalFontSettings.FallbackFontResolver == null)
@@ -2294,11 +2267,8 @@ private void apriToolStripMenuItem_Click(object sender, EventArgs e)
                     (s, t, x, y) => g.DrawString(s, f[t], XBrushes.Black, x, y, XStringFormats.TopLeft),
                     r => g.DrawImage(marchio, r.X, r.Y, r.Width, r.Height));
                 g.Dispose();
-                progbar.Value = prossimo_da_stampare * 5;
             } while (altre);
             pdf.Save(filename);
-
-            fineEsportazione();
         }
 
         #endregion

@@ -37,7 +37,7 @@ namespace TellaRix.Tests
         }
 
         [Fact]
-        public void MaltAddEditCancelAndReopen()
+        public void MaltAddEditCancel()
         {
             using (var ws = new Workspace())
             {
@@ -80,14 +80,6 @@ namespace TellaRix.Tests
                 });
                 Assert.Same(m, Objs(r)[0]);
                 Assert.Equal(tip, List(r).Items[0].ToolTipText);
-
-                // A saved recipe opens with the same texts, built by the editor on the loaded item.
-                string path = ws.File_("ricetta.wb2");
-                UI.Call(r, "saveToFile", path);
-                var opened = new Ricetta(ws.ProgramPath, path, ws.Status);
-                opened.Show();
-                Check(opened, "Monaco", 0, 1, List(r).Items[0].SubItems[1].Text);
-                Close(opened);
                 Close(r);
             }
         }

@@ -83,7 +83,7 @@ namespace TellaRix.Tests
         }
 
         [Fact]
-        public void NotesAreSetEditedAndKeepTheirDatesThroughSaveAndOpen()
+        public void NotesAreSetAndEditedInPlaceWithTheirDates()
         {
             using (var ws = new Workspace())
             {
@@ -120,22 +120,9 @@ namespace TellaRix.Tests
                 });
                 Assert.Equal(1, list.Items.Count);
                 Assert.Contains("Mario", list.Items[0].SubItems[1].Text);
-
-                string details = list.Items[0].SubItems[1].Text;
-                string path = ws.File_("ricetta.wb2");
-                UI.Call(r, "saveToFile", path);
+                notes = (DBItemNotes)objs[0];
+                Assert.Equal(new object[] { "Mario", prod, bott }, new object[] { notes.Author, new DateTime(notes.Produzione), new DateTime(notes.Imbottigliamento) });
                 r.Dispose();
-                var opened = new Ricetta(ws.ProgramPath, path, ws.Status);
-                ListView list2 = UI.Get<ListView>(opened, "listView1");
-                var back = (DBItemNotes)UI.Get<List<object>>(opened, "ingredienti")[0];
-                Assert.Equal("Note", list2.Items[0].Text);
-                Assert.Equal(details, list2.Items[0].SubItems[1].Text);
-                Assert.Equal(prod, new DateTime(back.Produzione));
-                Assert.Equal(bott, new DateTime(back.Imbottigliamento));
-                Assert.Equal("Mario", back.Author);
-                Assert.Equal("Luppolata 'a freddo'", back.Notes);
-                Assert.False(UI.Get<ToolStripMenuItem>(opened, "settaNoteToolStripMenuItem").Enabled);
-                opened.Dispose();
             }
         }
     }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -44,24 +45,47 @@ namespace TellaRix.Tests
             return values;
         }
 
+        /// <summary>
+        /// Salva con nome, as a .wb2, then Salva after a change, writes the file that opens with
+        /// every value, each item in its group with the text and details its editor gives, and the
+        /// once-only items' commands off. In it-IT, whose decimal comma must not reach the SQL.
+        /// </summary>
         [Fact]
-        public void SaveAndOpenGiveBackEveryItemAndValue()
+        public void SaveAsThenSaveWriteTheFileThatOpensWithEveryItemAndValue()
         {
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             try
             {
-                foreach (string name in new[] { "en-US", "it-IT" })
-                    using (var ws = new Workspace())
-                    {
-                        Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
-                        Ricetta r = StyleTests.NewRecipe(ws);
-                        AddOneOfEachKind(r, "Pale \"Ale\"");
-                        UI.Call(r, "saveToFile", ws.File_("r.wb2"));
-                        Ricetta opened = new Ricetta(ws.ProgramPath, ws.File_("r.wb2"), ws.Status);
-                        Assert.Equal(Values(r), Values(opened));
-                        Assert.Contains("DBItemMalt.Name=Pale \"Ale\"", Values(opened));
-                        Assert.Equal("Nuova Ricetta", opened.Text);
-                    }
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("it-IT");
+                using (var ws = new Workspace())
+                {
+                    Ricetta r = StyleTests.NewRecipe(ws);
+                    AddOneOfEachKind(r, "Pale \"Ale\"");
+                    string path = ws.File_("r.wb2");
+                    UI.FileDialog(() => UI.Click(r, "salvaToolStripMenuItem"), "TellaRix 2.0 Files (*.wb2)", path, DialogResult.Yes);
+                    ((DBItemMalt)UI.Get<List<object>>(r, "ingredienti")[1]).Quant = 5.5f;
+                    UI.Click(r, "salvaToolStripMenuItem1");
+
+                    Ricetta opened = new Ricetta(ws.ProgramPath, path, ws.Status);
+                    Assert.Equal(Values(r), Values(opened));
+                    Assert.Contains("DBItemMalt.Quant=5,5", Values(opened));
+                    Assert.Equal("Nuova Ricetta", opened.Text);
+                    ListView list = UI.Get<ListView>(opened, "listView1");
+                    Assert.Equal(new[] {
+                        "0 Nuova Ricetta: Quantità da Produrre: 23 l; Quantità in Bollitura: 28 l; Stile: German Pilsner",
+                        "1 Pale \"Ale\": Malto: Pale \"Ale\"; Quantità: 5,5 kg; Efficienza: 75,5 %; Colore (EBC): 7,5",
+                        "2 Miele: Zucchero: Miele; Quantità: 250,5 g",
+                        "3 Saaz: Luppolo: Saaz; Alfa acidi: 3,5 %; Tempo di bollitura: 60 min; Quantità: 30,5 g",
+                        "4 Saflager W-34/70: Lievito: Saflager W-34/70; Quantità: 11,5 g",
+                        "5 Coriandolo: Aggiunta: Coriandolo; Quantità: 12,5 g",
+                        "6 Lager europee: Carbonazione: Priming; Stile di Birra: Lager europee; Temperatura della Birra: 20,5 °C; Volumi di CO2: 2,5; Fermentabilità dello zucchero: 100 %",
+                        "7 Dati Sperimentali: Temperatura di fermentazione: 12,5 °C; Densità iniziale (OG): 1,048 SG (Teorica: 1,050 SG); Densità finale (FG): 1,012 SG (Teorica: 1,011 SG)",
+                        "8 Note: Nome: Note; Autore: Anna; Cotta n.: 7; Produzione: 28/09/2022; Imbottigliamento: 22/01/2023" },
+                        list.Items.Cast<ListViewItem>().Select(i => list.Groups.IndexOf(i.Group) + " " + i.Text + ": " + i.SubItems[1].Text));
+                    Assert.False(UI.Get<ToolStripMenuItem>(opened, "settaCarbonazioneToolStripMenuItem").Enabled
+                        || UI.Get<ToolStripMenuItem>(opened, "settaDatiSperimentaliToolStripMenuItem").Enabled
+                        || UI.Get<ToolStripMenuItem>(opened, "settaNoteToolStripMenuItem").Enabled);
+                }
             }
             finally { Thread.CurrentThread.CurrentCulture = culture; }
         }

@@ -54,6 +54,25 @@ namespace TellaRix.Tests
         }
 
         [Fact]
+        public void StyleInfoShowsTheSelectedStyleAndNothingForAGroup()
+        {
+            using (var ws = new Workspace())
+            {
+                UI.Dialog<Stile>(() => new Ricetta(ws.ProgramPath, ws.Status), stile =>
+                {
+                    TreeView tree = UI.Get<TreeView>(stile, "treeView1");
+                    tree.SelectedNode = tree.Nodes[0].Nodes["Lager"].Nodes["Pilsner"].Nodes["German Pilsner"];
+                    string info = UI.Answer(() => UI.Click(stile, "button3"), DialogResult.OK);
+                    Assert.StartsWith("Gruppo: Pilsner\nOG: 1.044-1.05\nFG: 1.008-1.013\nAlcol: 4.4-5.2 %\nIBU: 25-45\nColore (EBC): 4-10\nCorpo: Leggero\n", info);
+                    tree.SelectedNode = tree.Nodes[0].Nodes["Lager"].Nodes["Pilsner"];
+                    var none = Assert.Throws<System.Exception>(() => UI.Dialog<Form>(() => UI.Click(stile, "button3"), f => f.Close()));
+                    Assert.Equal("no Form dialog was shown", none.Message);
+                    UI.Click(stile, "button2");
+                });
+            }
+        }
+
+        [Fact]
         public void BatchAndBoilUnitsConvertLitresToGallonsAndBack()
         {
             using (var ws = new Workspace())
