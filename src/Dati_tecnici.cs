@@ -175,8 +175,9 @@ namespace TellaRix
 
         private static void SetValue(NumericUpDown n, double value)
         {
+            // Out of range values, even infinite ones (0 SG in °Plato), end at the box's bound.
             value = Math.Min(decimal.ToDouble(n.Maximum), Math.Max(decimal.ToDouble(n.Minimum), value));
-            n.Value = Math.Min(n.Maximum, Math.Max(n.Minimum, Math.Round(new decimal(value), n.DecimalPlaces)));
+            n.Value = Math.Round(new decimal(value), n.DecimalPlaces);
         }
 
         /// <summary>
