@@ -1743,8 +1743,8 @@ namespace TellaRix
             // Setta il nome del file di stampa
             printPreviewDialog1.Text += " - " + this.Text;
 
-            // Mono's preview reuses a controller that the print dialog or an earlier preview left
-            // on the document; from the plain one it makes its own
+            // L'anteprima di Mono riusa il controller che il dialogo di stampa o un'anteprima
+            // precedente ha lasciato sul documento: da quello semplice ne crea uno suo
             printDocument1.PrintController = new StandardPrintController();
             printPreviewDialog1.ShowDialog();
 
@@ -2038,9 +2038,9 @@ namespace TellaRix
                 f[t] = new Font(FontFamily.GenericSansSerif, corpo[t], t < 2 ? FontStyle.Bold : FontStyle.Regular);
 
             // La pagina è in centesimi di pollice; la grafica che Mono dà per la stampante disegna
-            // in punti
+            // in punti ed è la stessa per tutte le pagine
             if (!printDocument1.PrintController.IsPreview && Type.GetType("Mono.Runtime") != null)
-                g.ScaleTransform(0.72f, 0.72f);
+                g.Transform = new System.Drawing.Drawing2D.Matrix(0.72f, 0, 0, 0.72f, 0, 0);
             e.HasMorePages = impagina(e.MarginBounds, 100f / 72f,
                 (s, t) => g.MeasureString(s, f[t]).Width,
                 (s, t, x, y) => g.DrawString(s, f[t], Brushes.Black, x, y),

@@ -76,18 +76,19 @@ namespace TellaRix.Tests
 
         /// <summary>
         /// Anteprima then Stampa, and Stampa then Anteprima: each makes its own output. The
-        /// printout, from the CUPS PDF printer that .ci/run sets up (it writes under ~/PDF), keeps
-        /// to the page margins and is as wide as the preview's layout.
+        /// printout, from the CUPS PDF printer that .ci/run sets up (it writes under ~/PDF), has the
+        /// preview's pages, each of them kept to the page margins, and is as wide as its layout.
         /// </summary>
         [Fact]
         public void PreviewAndPrintEachMakeTheirOwnOutputAndThePrintoutKeepsToTheMargins()
         {
             using (var ws = new Workspace())
             {
-                Ricetta r = Recipe(ws, 0);
+                Ricetta r = Recipe(ws, 40);
                 Add(r, new DBItemAdding("Luppolo", 5), 2, "Luppolo", string.Join(" ", Enumerable.Repeat("in polvere a fine bollitura", 20)));
                 DateTime start = DateTime.Now.AddSeconds(-1);
                 int pages = Preview(r);
+                Assert.True(pages > 1, pages + " pages");
                 Assert.Equal(Enumerable.Repeat(false, pages), Run(r, "stampaToolStripMenuItem"));
                 Assert.Equal(pages, Preview(r));
 
@@ -98,7 +99,7 @@ namespace TellaRix.Tests
                     System.Threading.Thread.Sleep(500);
                     string pdf = Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf").FirstOrDefault(p => File.GetLastWriteTime(p) > start) : null;
                     if (pdf == null) continue;
-                    var tool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-bbox -f 1 -l 1 \"" + pdf + "\" -")
+                    var tool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-bbox \"" + pdf + "\" -")
                         { UseShellExecute = false, RedirectStandardOutput = true });
                     string output = tool.StandardOutput.ReadToEnd();
                     tool.WaitForExit();
@@ -109,7 +110,9 @@ namespace TellaRix.Tests
                 Func<string, string, float> number = (s, name) => float.Parse(Regex.Match(s, name + "=\"([0-9.]+)\"").Groups[1].Value, CultureInfo.InvariantCulture);
                 float width = number(text, "width"), height = number(text, "height");
                 Margins m = UI.Get<PageSetupDialog>(r, "pageSetupDialog1").PageSettings.Margins;
-                var words = Regex.Matches(text, "<word .*?>").Cast<Match>().Select(w => w.Value).ToList();
+                Assert.Equal(pages, Regex.Matches(text, "<page ").Count);
+                // Words with text: the "fi" ligature comes out as a control character as tall as the font.
+                var words = Regex.Matches(text, "<word .*?>(?=[^\\x00-\\x1f<])").Cast<Match>().Select(w => w.Value).ToList();
                 Assert.True(words.Count > 100, words.Count + " words");
                 foreach (string w in words)
                 {
