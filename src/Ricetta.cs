@@ -257,7 +257,7 @@ namespace TellaRix
                                 find = true;
 
                                 // Controlla se il vettore è presente
-                                for (int i = 1; i < temp.Length - 1; i++)
+                                for (int i = 1; i < temp.Length; i++)
                                 {
                                     if (temp[i].ToString() != val[i].ToString())
                                     {
@@ -1741,7 +1741,7 @@ namespace TellaRix
         private void anteprimadiStampaToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Setta il nome del file di stampa
-            printPreviewDialog1.Text += " - " + this.Text;
+            printPreviewDialog1.Text = printPreviewDialog1.Text.Split(new string[] { " - " }, StringSplitOptions.None)[0] + " - " + this.Text;
 
             // L'anteprima di Mono riusa il controller che il dialogo di stampa o un'anteprima
             // precedente ha lasciato sul documento: da quello semplice ne crea uno suo
@@ -2136,7 +2136,7 @@ private void apriToolStripMenuItem_Click(object sender, EventArgs e)
     		            /* Fai partire il programma di convetsione con le opzioni appropriate */
                         proc.StartInfo.Arguments="\""+ProgramPath+"\\Data\\TellaRix.db\" "+"\""+
                         openFileDialog1.FileName+"\" \""+
-                        openFileDialog1.FileName.Replace(".wbb",".wb2")+"\"";
+                        Path.ChangeExtension(openFileDialog1.FileName, ".wb2")+"\"";
                         proc.StartInfo.CreateNoWindow=true;
                         proc.StartInfo.UseShellExecute=false;
                         proc.Start();
@@ -2146,11 +2146,12 @@ private void apriToolStripMenuItem_Click(object sender, EventArgs e)
                         if(proc.ExitCode==0)
                         {
                             /* Apri il programma */
-                            tempo = new Ricetta(ProgramPath, openFileDialog1.FileName.Replace(".wbb",".wb2"), statusbar);
+                            tempo = new Ricetta(ProgramPath, Path.ChangeExtension(openFileDialog1.FileName, ".wb2"), statusbar);
                             tempo.MdiParent = MdiParent;
                             this.Close();
                             tempo.Show();
                         }
+                        proc.Dispose();
                         break;
                 }
             }

@@ -16,7 +16,9 @@ namespace TellaRix.Tests
         {
             using (var ws = new Workspace())
             {
-                string wbb = ws.File_("vecchia.wbb");
+                // The old extension in capitals, and also in the name of the file's folder.
+                Directory.CreateDirectory(ws.File_("archivio.wbb"));
+                string wbb = ws.File_(Path.Combine("archivio.wbb", "vecchia.WBB"));
                 using (var c = new SQLiteConnection("Data Source=" + wbb))
                 {
                     c.Open();
@@ -44,6 +46,7 @@ namespace TellaRix.Tests
 
                 Assert.Equal(1, Open(r, wbb, DialogResult.Yes)); // the closing question, answered Yes
                 Assert.True(r.IsDisposed);
+                Assert.True(File.Exists(ws.File_(Path.Combine("archivio.wbb", "vecchia.wb2"))));
                 Ricetta opened = Application.OpenForms.OfType<Ricetta>().Single(o => !before.Contains(o));
                 Assert.Equal("Vecchia Pils", opened.Text);
                 ListView list = UI.Get<ListView>(opened, "listView1");
