@@ -28,6 +28,11 @@ namespace TellaRix
             // Passing null here throws NullReferenceException.
             ID = copy.ID;
             Name = copy.Name;
+            Eff = copy.Eff;
+            Quant = copy.Quant;
+            Unit = copy.Unit;
+            UserCol = copy.UserCol;
+            Color = copy.Color;
         }
 
         public DBItemMalt(System.String name, int id)

@@ -80,6 +80,10 @@ namespace TellaRix.Tests
                 });
                 Assert.Same(m, Objs(r)[0]);
                 Assert.Equal(tip, List(r).Items[0].ToolTipText);
+                // A copy, the rollback point that the record offers for a cancel, keeps every value.
+                var copy = new DBItemMalt(m);
+                Assert.Equal(new object[] { 3, "Monaco", 4.5f, 4, 70f, 1, 120f },
+                    new object[] { copy.ID, copy.Name, copy.Quant, copy.Unit, copy.Eff, copy.UserCol, copy.Color });
                 Close(r);
             }
         }
