@@ -204,7 +204,7 @@ namespace TellaRix
                 else {
                     // A new entry starts at the midpoint of the style's volume range. For example,
                     // a minimum of 2.0 and a maximum of 3.0 give 2.5.
-                    d2 = Convert.ToDecimal(((decimal.ToSingle(numericUpDown2.Minimum) + (double)decimal.ToSingle(numericUpDown2.Maximum)) * 0.5));
+                    d2 = (numericUpDown2.Minimum + numericUpDown2.Maximum) * 0.5m;
                     numericUpDown2.Value = d2;
                 }
                 sqLiteDataReader8.Close();
@@ -333,14 +333,16 @@ namespace TellaRix
             cmd.Parameters.AddWithValue("@id", ((DBItemCarbonation)comboBox2.SelectedItem).ID);
             SQLiteDataReader r = cmd.ExecuteReader();
             r.Read();
+            // The box keeps its value inside the bounds it is given, so the volume is read first.
+            decimal volume = numericUpDown2.Value;
             decimal minimum = Convert.ToDecimal(r.GetFloat(2));
             numericUpDown2.Minimum = minimum;
             decimal maximum = Convert.ToDecimal(r.GetFloat(3));
             numericUpDown2.Maximum = maximum;
             // A volume that still fits the new style's range is kept. Otherwise it moves to the
             // midpoint, for example 2.5 for a range of 2.0 to 3.0.
-            if ((numericUpDown2.Value > numericUpDown2.Maximum) || (numericUpDown2.Value < numericUpDown2.Minimum)) {
-                decimal average = Convert.ToDecimal((decimal.ToSingle(numericUpDown2.Minimum) + (double)decimal.ToSingle(numericUpDown2.Maximum)) * 0.5);
+            if ((volume > numericUpDown2.Maximum) || (volume < numericUpDown2.Minimum)) {
+                decimal average = (numericUpDown2.Minimum + numericUpDown2.Maximum) * 0.5m;
                 numericUpDown2.Value = average;
             }
             r.Close();
