@@ -72,6 +72,7 @@ namespace TellaRix
             }
             catch
             {
+                main_connect.Close();
                 Dispose(true);
                 throw;
             }

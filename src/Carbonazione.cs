@@ -222,8 +222,9 @@ namespace TellaRix
             }
             catch
             {
-                // If construction fails partway, the form is disposed before the exception reaches
-                // the caller.
+                // If construction fails partway, the connection is closed and the form is disposed
+                // before the exception reaches the caller.
+                main_connect.Close();
                 Dispose(true);
                 throw;
             }

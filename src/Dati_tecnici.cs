@@ -148,6 +148,7 @@ namespace TellaRix
             }
             catch
             {
+                main_connect.Close();
                 Dispose(true);
                 throw;
             }

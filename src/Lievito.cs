@@ -70,6 +70,7 @@ namespace TellaRix
             }
             catch
             {
+                main_connect.Close();
                 Dispose(true);
                 throw;
             }

@@ -92,6 +92,7 @@ namespace TellaRix
             }
             catch
             {
+                main_connect.Close();
                 Dispose(true);
                 throw;
             }

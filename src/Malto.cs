@@ -84,6 +84,7 @@ namespace TellaRix
             }
             catch
             {
+                main_connect.Close();
                 Dispose(true);
                 throw;
             }

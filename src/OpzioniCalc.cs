@@ -59,6 +59,7 @@ namespace TellaRix
             }
             catch
             {
+                main_base.Close();
                 Dispose(true);
                 throw;
             }

@@ -90,7 +90,7 @@ namespace TellaRix
 		/// stored defaults or, when new_setting is false, the values of the DBItemStyle at objs[0].
 		/// Settings rows are read by column: 2 is text, 3 is an integer id and 4 is a float
 		/// quantity. Each query does a single Read with no check, so a missing setting row throws.
-		/// Any exception disposes the form and is rethrown to the caller.
+		/// Any exception closes the main connection, disposes the form and is rethrown to the caller.
 		/// </summary>
 		public Stile(SQLiteConnection connect, SQLiteConnection main_connect, ListView lista, List<object> obj, bool new_setting)
 		{
@@ -102,9 +102,8 @@ namespace TellaRix
 				this.list = lista;
 				this.objs = obj;
 				this.NewInstance = new_setting;
-				// The connection is opened here and closed only after the commit at the end. An
-				// exception in between leaves it open, because the catch block only disposes the
-				// form.
+				// The connection is opened here and closed after the commit at the end, or by the
+				// catch block if an exception comes in between.
 				main_connect.Open();
 				SQLiteCommand cmd = this.main_db.CreateCommand();
 				SQLiteTransaction myTrans = this.main_db.BeginTransaction();
@@ -855,6 +854,7 @@ namespace TellaRix
 			}
 			catch
 			{
+				main_connect.Close();
 				this.Dispose(true);
 				throw;
 			}
