@@ -190,123 +190,28 @@ namespace TellaRix
 						// Columns 3 to 10 hold the min/max pairs for OG, FG, alcohol and IBU, in
 						// that order, matching the placeholders in button3_Click. Converting each
 						// float to decimal is what fixes how the numbers print in the tooltip.
-						decimal first2 = new decimal(myreader12.GetFloat(10));
-						decimal second2 = new decimal(myreader12.GetFloat(9));
-						decimal third2 = new decimal(myreader12.GetFloat(8));
-						decimal num = new decimal(myreader12.GetFloat(7));
-						decimal step = new decimal(myreader12.GetFloat(6));
-						decimal first3 = new decimal(myreader12.GetFloat(5));
-						decimal second3 = new decimal(myreader12.GetFloat(4));
-						decimal second4 = new decimal(myreader12.GetFloat(3));
-						this.treeView1.Nodes[this.Root].Nodes[this.Lagers].Nodes[myreader12.GetString(1)].Nodes[myreader12.GetString(2)].ToolTipText = string.Concat(new string[]
-						{
-							string.Concat(new string[]
-							{
-								string.Concat(new string[]
-								{
-									string.Concat(new string[]
-									{
-										string.Concat(new string[]
-										{
-											string.Concat(new string[]
-											{
-												string.Concat(new string[]
-												{
-													string.Concat(new string[]
-													{
-														string.Concat(new string[]
-														{
-															string.Concat(new string[]
-															{
-																string.Concat(new string[]
-																{
-																	string.Concat(new string[]
-																	{
-																		string.Concat(new string[]
-																		{
-																			string.Concat(new string[]
-																			{
-																				string.Concat(new string[]
-																				{
-																					string.Concat(myreader12.GetString(2), "\n"),
-																					tooltipog,
-																					": "
-																				}),
-																				second4.ToString()
-																			}),
-																			" - "
-																		}),
-																		second3.ToString()
-																	}),
-																	"\n"
-																}),
-																tooltipfg
-															}),
-															": "
-														}),
-														first3.ToString()
-													}),
-													" - "
-												}),
-												step.ToString()
-											}),
-											"\n"
-										}),
-										tooltipalc
-									}),
-									": "
-								}),
-								num.ToString()
-							}),
-							" - ",
-							third2.ToString(),
-							" %\n",
-							tooltipibu,
-							": ",
-							second2.ToString(),
-							" - ",
-							first2.ToString(),
-							"\n"
-						});
+						this.treeView1.Nodes[this.Root].Nodes[this.Lagers].Nodes[myreader12.GetString(1)].Nodes[myreader12.GetString(2)].ToolTipText = myreader12.GetString(2) + "\n" +
+							tooltipog + ": " + new decimal(myreader12.GetFloat(3)).ToString() + " - " + new decimal(myreader12.GetFloat(4)).ToString() + "\n" +
+							tooltipfg + ": " + new decimal(myreader12.GetFloat(5)).ToString() + " - " + new decimal(myreader12.GetFloat(6)).ToString() + "\n" +
+							tooltipalc + ": " + new decimal(myreader12.GetFloat(7)).ToString() + " - " + new decimal(myreader12.GetFloat(8)).ToString() + " %\n" +
+							tooltipibu + ": " + new decimal(myreader12.GetFloat(9)).ToString() + " - " + new decimal(myreader12.GetFloat(10)).ToString() + "\n";
 						// A color maximum of 1000 or more is shown as an open range, for example
 						// min 30 and max 1000 gives ">30". Below that threshold the color is shown
 						// as "min - max".
-						if ((double)myreader12.GetFloat(12) >= 1000.0)
+						if (myreader12.GetFloat(12) >= 1000.0)
 						{
 							TreeNode colorNode = this.treeView1.Nodes[this.Root].Nodes[this.Lagers].Nodes[myreader12.GetString(1)].Nodes[myreader12.GetString(2)];
-							decimal first4 = new decimal(myreader12.GetFloat(11));
-							colorNode.ToolTipText += string.Concat(new string[]
-							{
-								string.Concat(tooltipcol, ": >"),
-								first4.ToString(),
-								"\n"
-							});
+							colorNode.ToolTipText += tooltipcol + ": >" + new decimal(myreader12.GetFloat(11)).ToString() + "\n";
 						}
 						else
 						{
 							TreeNode colorNode = this.treeView1.Nodes[this.Root].Nodes[this.Lagers].Nodes[myreader12.GetString(1)].Nodes[myreader12.GetString(2)];
-							decimal second5 = new decimal(myreader12.GetFloat(12));
-							decimal first5 = new decimal(myreader12.GetFloat(11));
-							colorNode.ToolTipText += string.Concat(new string[]
-							{
-								string.Concat(new string[]
-								{
-									string.Concat(tooltipcol, ": "),
-									first5.ToString()
-								}),
-								" - ",
-								second5.ToString(),
-								"\n"
-							});
+							colorNode.ToolTipText += tooltipcol + ": " + new decimal(myreader12.GetFloat(11)).ToString() + " - " + new decimal(myreader12.GetFloat(12)).ToString() + "\n";
 						}
 						// Column 13 is the body text. It ends the tooltip, with no trailing
 						// newline.
 						TreeNode bodyNode = this.treeView1.Nodes[this.Root].Nodes[this.Lagers].Nodes[myreader12.GetString(1)].Nodes[myreader12.GetString(2)];
-						bodyNode.ToolTipText += string.Concat(new string[]
-						{
-							string.Concat(tooltipbody, ": "),
-							myreader12.GetString(13)
-						});
+						bodyNode.ToolTipText += tooltipbody + ": " + myreader12.GetString(13);
 					}
 					while (myreader12.Read());
 				}
@@ -324,118 +229,23 @@ namespace TellaRix
 							this.treeView1.Nodes[this.Root].Nodes[this.Ales].Nodes.Add(myreader13.GetString(1), myreader13.GetString(1));
 						}
 						this.treeView1.Nodes[this.Root].Nodes[this.Ales].Nodes[myreader13.GetString(1)].Nodes.Add(myreader13.GetString(2), myreader13.GetString(2));
-						decimal first7 = new decimal(myreader13.GetFloat(10));
-						decimal second8 = new decimal(myreader13.GetFloat(9));
-						decimal third5 = new decimal(myreader13.GetFloat(8));
-						decimal num2 = new decimal(myreader13.GetFloat(7));
-						decimal step2 = new decimal(myreader13.GetFloat(6));
-						decimal first8 = new decimal(myreader13.GetFloat(5));
-						decimal second9 = new decimal(myreader13.GetFloat(4));
-						decimal second10 = new decimal(myreader13.GetFloat(3));
-						this.treeView1.Nodes[this.Root].Nodes[this.Ales].Nodes[myreader13.GetString(1)].Nodes[myreader13.GetString(2)].ToolTipText = string.Concat(new string[]
-						{
-							string.Concat(new string[]
-							{
-							string.Concat(new string[]
-							{
-								string.Concat(new string[]
-								{
-									string.Concat(new string[]
-									{
-										string.Concat(new string[]
-										{
-											string.Concat(new string[]
-											{
-												string.Concat(new string[]
-												{
-													string.Concat(new string[]
-													{
-														string.Concat(new string[]
-														{
-															string.Concat(new string[]
-															{
-																string.Concat(new string[]
-																{
-																	string.Concat(new string[]
-																	{
-																		string.Concat(new string[]
-																		{
-																			string.Concat(new string[]
-																			{
-																				string.Concat(myreader13.GetString(2), "\n"),
-																				tooltipog,
-																				": "
-																			}),
-																			second10.ToString()
-																		}),
-																		" - "
-																	}),
-																	second9.ToString()
-																}),
-																"\n"
-															}),
-															tooltipfg
-														}),
-														": "
-													}),
-													first8.ToString()
-												}),
-												" - "
-											}),
-											step2.ToString()
-										}),
-										"\n"
-									}),
-									tooltipalc
-								}),
-								": "
-							}),
-							num2.ToString()
-						}),
-						" - ",
-						third5.ToString(),
-						" %\n",
-						tooltipibu,
-						": ",
-						second8.ToString(),
-						" - ",
-						first7.ToString(),
-						"\n"
-					});
-						if ((double)myreader13.GetFloat(12) >= 1000.0)
+						this.treeView1.Nodes[this.Root].Nodes[this.Ales].Nodes[myreader13.GetString(1)].Nodes[myreader13.GetString(2)].ToolTipText = myreader13.GetString(2) + "\n" +
+							tooltipog + ": " + new decimal(myreader13.GetFloat(3)).ToString() + " - " + new decimal(myreader13.GetFloat(4)).ToString() + "\n" +
+							tooltipfg + ": " + new decimal(myreader13.GetFloat(5)).ToString() + " - " + new decimal(myreader13.GetFloat(6)).ToString() + "\n" +
+							tooltipalc + ": " + new decimal(myreader13.GetFloat(7)).ToString() + " - " + new decimal(myreader13.GetFloat(8)).ToString() + " %\n" +
+							tooltipibu + ": " + new decimal(myreader13.GetFloat(9)).ToString() + " - " + new decimal(myreader13.GetFloat(10)).ToString() + "\n";
+						if (myreader13.GetFloat(12) >= 1000.0)
 						{
 							TreeNode colorNode = this.treeView1.Nodes[this.Root].Nodes[this.Ales].Nodes[myreader13.GetString(1)].Nodes[myreader13.GetString(2)];
-							decimal first9 = new decimal(myreader13.GetFloat(11));
-							colorNode.ToolTipText += string.Concat(new string[]
-							{
-								string.Concat(tooltipcol, ": >"),
-								first9.ToString(),
-								"\n"
-							});
+							colorNode.ToolTipText += tooltipcol + ": >" + new decimal(myreader13.GetFloat(11)).ToString() + "\n";
 						}
 						else
 						{
 							TreeNode colorNode = this.treeView1.Nodes[this.Root].Nodes[this.Ales].Nodes[myreader13.GetString(1)].Nodes[myreader13.GetString(2)];
-							decimal second11 = new decimal(myreader13.GetFloat(12));
-							decimal first10 = new decimal(myreader13.GetFloat(11));
-							colorNode.ToolTipText += string.Concat(new string[]
-							{
-								string.Concat(new string[]
-								{
-									string.Concat(tooltipcol, ": "),
-									first10.ToString()
-								}),
-								" - ",
-								second11.ToString(),
-								"\n"
-							});
+							colorNode.ToolTipText += tooltipcol + ": " + new decimal(myreader13.GetFloat(11)).ToString() + " - " + new decimal(myreader13.GetFloat(12)).ToString() + "\n";
 						}
 						TreeNode bodyNode = this.treeView1.Nodes[this.Root].Nodes[this.Ales].Nodes[myreader13.GetString(1)].Nodes[myreader13.GetString(2)];
-						bodyNode.ToolTipText += string.Concat(new string[]
-						{
-							string.Concat(tooltipbody, ": "),
-							myreader13.GetString(13)
-						});
+						bodyNode.ToolTipText += tooltipbody + ": " + myreader13.GetString(13);
 					}
 					while (myreader13.Read());
 				}
@@ -451,120 +261,25 @@ namespace TellaRix
 							this.treeView1.Nodes[this.Root].Nodes[this.Hybrids].Nodes.Add(myreader14.GetString(1), myreader14.GetString(1));
 						}
 						this.treeView1.Nodes[this.Root].Nodes[this.Hybrids].Nodes[myreader14.GetString(1)].Nodes.Add(myreader14.GetString(2), myreader14.GetString(2));
-						decimal first11 = new decimal(myreader14.GetFloat(10));
-						decimal second12 = new decimal(myreader14.GetFloat(9));
-						decimal third8 = new decimal(myreader14.GetFloat(8));
-						decimal num3 = new decimal(myreader14.GetFloat(7));
-						decimal step3 = new decimal(myreader14.GetFloat(6));
-						decimal first12 = new decimal(myreader14.GetFloat(5));
-						decimal second13 = new decimal(myreader14.GetFloat(4));
-						decimal second14 = new decimal(myreader14.GetFloat(3));
-						this.treeView1.Nodes[this.Root].Nodes[this.Hybrids].Nodes[myreader14.GetString(1)].Nodes[myreader14.GetString(2)].ToolTipText = string.Concat(new string[]
-						{
-							string.Concat(new string[]
-							{
-							string.Concat(new string[]
-							{
-								string.Concat(new string[]
-								{
-									string.Concat(new string[]
-									{
-										string.Concat(new string[]
-										{
-											string.Concat(new string[]
-											{
-												string.Concat(new string[]
-												{
-													string.Concat(new string[]
-													{
-														string.Concat(new string[]
-														{
-															string.Concat(new string[]
-															{
-																string.Concat(new string[]
-																{
-																	string.Concat(new string[]
-																	{
-																		string.Concat(new string[]
-																		{
-																			string.Concat(new string[]
-																			{
-																				string.Concat(myreader14.GetString(2), "\n"),
-																				tooltipog,
-																				": "
-																			}),
-																			second14.ToString()
-																		}),
-																		" - "
-																	}),
-																	second13.ToString()
-																}),
-																"\n"
-															}),
-															tooltipfg
-														}),
-														": "
-													}),
-													first12.ToString()
-												}),
-												" - "
-											}),
-											step3.ToString()
-										}),
-										"\n"
-									}),
-									tooltipalc
-								}),
-								": "
-							}),
-							num3.ToString()
-						}),
-						" - ",
-						third8.ToString(),
-						" % \n",
-						tooltipibu,
-						": ",
-						second12.ToString(),
-						" - ",
-						first11.ToString(),
-						"\n"
-					});
+						this.treeView1.Nodes[this.Root].Nodes[this.Hybrids].Nodes[myreader14.GetString(1)].Nodes[myreader14.GetString(2)].ToolTipText = myreader14.GetString(2) + "\n" +
+							tooltipog + ": " + new decimal(myreader14.GetFloat(3)).ToString() + " - " + new decimal(myreader14.GetFloat(4)).ToString() + "\n" +
+							tooltipfg + ": " + new decimal(myreader14.GetFloat(5)).ToString() + " - " + new decimal(myreader14.GetFloat(6)).ToString() + "\n" +
+							tooltipalc + ": " + new decimal(myreader14.GetFloat(7)).ToString() + " - " + new decimal(myreader14.GetFloat(8)).ToString() + " % \n" +
+							tooltipibu + ": " + new decimal(myreader14.GetFloat(9)).ToString() + " - " + new decimal(myreader14.GetFloat(10)).ToString() + "\n";
 						// The >= 1000 open-range rule for color is the same in all four tables and
 						// in button3_Click.
-						if ((double)myreader14.GetFloat(12) >= 1000.0)
+						if (myreader14.GetFloat(12) >= 1000.0)
 						{
 							TreeNode colorNode = this.treeView1.Nodes[this.Root].Nodes[this.Hybrids].Nodes[myreader14.GetString(1)].Nodes[myreader14.GetString(2)];
-							decimal first13 = new decimal(myreader14.GetFloat(11));
-							colorNode.ToolTipText += string.Concat(new string[]
-							{
-								string.Concat(tooltipcol, ": >"),
-								first13.ToString(),
-								"\n"
-							});
+							colorNode.ToolTipText += tooltipcol + ": >" + new decimal(myreader14.GetFloat(11)).ToString() + "\n";
 						}
 						else
 						{
 							TreeNode colorNode = this.treeView1.Nodes[this.Root].Nodes[this.Hybrids].Nodes[myreader14.GetString(1)].Nodes[myreader14.GetString(2)];
-							decimal second15 = new decimal(myreader14.GetFloat(12));
-							decimal first14 = new decimal(myreader14.GetFloat(11));
-							colorNode.ToolTipText += string.Concat(new string[]
-							{
-								string.Concat(new string[]
-								{
-									string.Concat(tooltipcol, ": "),
-									first14.ToString()
-								}),
-								" - ",
-								second15.ToString(),
-								"\n"
-							});
+							colorNode.ToolTipText += tooltipcol + ": " + new decimal(myreader14.GetFloat(11)).ToString() + " - " + new decimal(myreader14.GetFloat(12)).ToString() + "\n";
 						}
 						TreeNode bodyNode = this.treeView1.Nodes[this.Root].Nodes[this.Hybrids].Nodes[myreader14.GetString(1)].Nodes[myreader14.GetString(2)];
-						bodyNode.ToolTipText += string.Concat(new string[]
-						{
-							string.Concat(tooltipbody, ": "),
-							myreader14.GetString(13)
-						});
+						bodyNode.ToolTipText += tooltipbody + ": " + myreader14.GetString(13);
 					}
 					while (myreader14.Read());
 				}
@@ -580,118 +295,23 @@ namespace TellaRix
 							this.treeView1.Nodes[this.Root].Nodes[this.User_def].Nodes.Add(myreader15.GetString(1), myreader15.GetString(1));
 						}
 						this.treeView1.Nodes[this.Root].Nodes[this.User_def].Nodes[myreader15.GetString(1)].Nodes.Add(myreader15.GetString(2), myreader15.GetString(2));
-						decimal first15 = new decimal(myreader15.GetFloat(10));
-						decimal second16 = new decimal(myreader15.GetFloat(9));
-						decimal third11 = new decimal(myreader15.GetFloat(8));
-						decimal num4 = new decimal(myreader15.GetFloat(7));
-						decimal step4 = new decimal(myreader15.GetFloat(6));
-						decimal first16 = new decimal(myreader15.GetFloat(5));
-						decimal second17 = new decimal(myreader15.GetFloat(4));
-						decimal second18 = new decimal(myreader15.GetFloat(3));
-						this.treeView1.Nodes[this.Root].Nodes[this.User_def].Nodes[myreader15.GetString(1)].Nodes[myreader15.GetString(2)].ToolTipText = string.Concat(new string[]
-						{
-							string.Concat(new string[]
-							{
-								string.Concat(new string[]
-								{
-									string.Concat(new string[]
-									{
-										string.Concat(new string[]
-										{
-											string.Concat(new string[]
-											{
-												string.Concat(new string[]
-												{
-													string.Concat(new string[]
-													{
-														string.Concat(new string[]
-														{
-															string.Concat(new string[]
-															{
-																string.Concat(new string[]
-																{
-																	string.Concat(new string[]
-																	{
-																		string.Concat(new string[]
-																		{
-																			string.Concat(new string[]
-																			{
-																				string.Concat(new string[]
-																				{
-																					string.Concat(myreader15.GetString(2), "\n"),
-																					tooltipog,
-																					": "
-																				}),
-																				second18.ToString()
-																			}),
-																			" - "
-																		}),
-																		second17.ToString()
-																	}),
-																	"\n"
-																}),
-																tooltipfg
-															}),
-															": "
-														}),
-														first16.ToString()
-													}),
-													" - "
-												}),
-												step4.ToString()
-											}),
-											"\n"
-										}),
-										tooltipalc
-									}),
-									": "
-								}),
-								num4.ToString()
-							}),
-							" - ",
-							third11.ToString(),
-							" % \n",
-							tooltipibu,
-							": ",
-							second16.ToString(),
-							" - ",
-							first15.ToString(),
-							"\n"
-						});
-						if ((double)myreader15.GetFloat(12) >= 1000.0)
+						this.treeView1.Nodes[this.Root].Nodes[this.User_def].Nodes[myreader15.GetString(1)].Nodes[myreader15.GetString(2)].ToolTipText = myreader15.GetString(2) + "\n" +
+							tooltipog + ": " + new decimal(myreader15.GetFloat(3)).ToString() + " - " + new decimal(myreader15.GetFloat(4)).ToString() + "\n" +
+							tooltipfg + ": " + new decimal(myreader15.GetFloat(5)).ToString() + " - " + new decimal(myreader15.GetFloat(6)).ToString() + "\n" +
+							tooltipalc + ": " + new decimal(myreader15.GetFloat(7)).ToString() + " - " + new decimal(myreader15.GetFloat(8)).ToString() + " % \n" +
+							tooltipibu + ": " + new decimal(myreader15.GetFloat(9)).ToString() + " - " + new decimal(myreader15.GetFloat(10)).ToString() + "\n";
+						if (myreader15.GetFloat(12) >= 1000.0)
 						{
 							TreeNode colorNode = this.treeView1.Nodes[this.Root].Nodes[this.User_def].Nodes[myreader15.GetString(1)].Nodes[myreader15.GetString(2)];
-							decimal first17 = new decimal(myreader15.GetFloat(11));
-							colorNode.ToolTipText += string.Concat(new string[]
-							{
-								string.Concat(tooltipcol, ": >"),
-								first17.ToString(),
-								"\n"
-							});
+							colorNode.ToolTipText += tooltipcol + ": >" + new decimal(myreader15.GetFloat(11)).ToString() + "\n";
 						}
 						else
 						{
 							TreeNode colorNode = this.treeView1.Nodes[this.Root].Nodes[this.User_def].Nodes[myreader15.GetString(1)].Nodes[myreader15.GetString(2)];
-							decimal second19 = new decimal(myreader15.GetFloat(12));
-							decimal first18 = new decimal(myreader15.GetFloat(11));
-							colorNode.ToolTipText += string.Concat(new string[]
-							{
-								string.Concat(new string[]
-								{
-									string.Concat(tooltipcol, ": "),
-									first18.ToString()
-								}),
-								" - ",
-								second19.ToString(),
-								"\n"
-							});
+							colorNode.ToolTipText += tooltipcol + ": " + new decimal(myreader15.GetFloat(11)).ToString() + " - " + new decimal(myreader15.GetFloat(12)).ToString() + "\n";
 						}
 						TreeNode bodyNode = this.treeView1.Nodes[this.Root].Nodes[this.User_def].Nodes[myreader15.GetString(1)].Nodes[myreader15.GetString(2)];
-						bodyNode.ToolTipText += string.Concat(new string[]
-						{
-							string.Concat(tooltipbody, ": "),
-							myreader15.GetString(13)
-						});
+						bodyNode.ToolTipText += tooltipbody + ": " + myreader15.GetString(13);
 					}
 					while (myreader15.Read());
 				}
@@ -1283,57 +903,11 @@ namespace TellaRix
 					this.list.Items[0].Text = this.textBox1.Text;
 					this.objs[0] = myStyle;
 				}
-				decimal second = new decimal(myStyle.BoilQuant);
-				decimal first = new decimal(myStyle.Quant);
-				string separator = " ";
 				// Same text as getToolTipForList builds; the unit names come from the combo boxes'
 				// current text.
-				this.list.Items[0].ToolTipText = string.Concat(new string[]
-				{
-					string.Concat(new string[]
-					{
-						string.Concat(new string[]
-						{
-							string.Concat(new string[]
-							{
-								string.Concat(new string[]
-								{
-									string.Concat(new string[]
-									{
-										string.Concat(new string[]
-										{
-											string.Concat(new string[]
-											{
-												string.Concat(new string[]
-												{
-													string.Concat(new string[]
-													{
-														string.Concat(myStyle.Recipe, "\n"),
-														this.groupBox1.Text
-													}),
-													" "
-												}),
-												myStyle.Name
-											}),
-											"\n"
-										}),
-										this.groupBox3.Text
-									}),
-									" "
-								}),
-								first.ToString()
-							}),
-							" "
-						}),
-						this.comboBox1.Text
-					}),
-					"\n",
-					this.groupBox6.Text,
-					separator,
-					second.ToString(),
-					separator,
-					this.comboBox4.Text
-				});
+				this.list.Items[0].ToolTipText = myStyle.Recipe + "\n" + this.groupBox1.Text + " " + myStyle.Name + "\n" +
+					this.groupBox3.Text + " " + new decimal(myStyle.Quant).ToString() + " " + this.comboBox1.Text + "\n" +
+					this.groupBox6.Text + " " + new decimal(myStyle.BoilQuant).ToString() + " " + this.comboBox4.Text;
 				recordset.Close();
 				myTrans.Commit();
 				this.main_db.Close();
@@ -1391,52 +965,9 @@ namespace TellaRix
 		/// </summary>
 		public string getToolTipForList(DBItemStyle mystyle)
 		{
-			decimal second = new decimal(mystyle.BoilQuant);
-			decimal first = new decimal(mystyle.Quant);
-			string separator = " ";
-			return string.Concat(new string[]
-			{
-				string.Concat(new string[]
-				{
-					string.Concat(new string[]
-					{
-						string.Concat(new string[]
-						{
-							string.Concat(new string[]
-							{
-								string.Concat(new string[]
-								{
-									string.Concat(new string[]
-									{
-										string.Concat(new string[]
-										{
-											string.Concat(new string[]
-											{
-												string.Concat(mystyle.Recipe, "\n"),
-												this.groupBox1.Text
-											}),
-											" "
-										}),
-										mystyle.Name
-									}),
-									"\n"
-								}),
-								this.groupBox3.Text
-							}),
-							" "
-						}),
-						first.ToString()
-					}),
-					" "
-				}),
-				this.comboBox1.Text,
-				"\n",
-				this.groupBox6.Text,
-				separator,
-				second.ToString(),
-				separator,
-				this.comboBox4.Text
-			});
+			return mystyle.Recipe + "\n" + this.groupBox1.Text + " " + mystyle.Name + "\n" +
+				this.groupBox3.Text + " " + new decimal(mystyle.Quant).ToString() + " " + this.comboBox1.Text + "\n" +
+				this.groupBox6.Text + " " + new decimal(mystyle.BoilQuant).ToString() + " " + this.comboBox4.Text;
 		}
 
 		/// <summary>
@@ -1445,47 +976,9 @@ namespace TellaRix
 		/// </summary>
 		public string getDetailsForList(DBItemStyle mystyle)
 		{
-			decimal second = new decimal(mystyle.BoilQuant);
-			decimal first = new decimal(mystyle.Quant);
-			string separator = " ";
-			return string.Concat(new string[]
-			{
-				string.Concat(new string[]
-				{
-					string.Concat(new string[]
-					{
-						string.Concat(new string[]
-						{
-							string.Concat(new string[]
-							{
-								string.Concat(new string[]
-								{
-									string.Concat(new string[]
-									{
-										string.Concat(new string[]
-										{
-											string.Concat(this.groupBox3.Text, " "),
-											first.ToString()
-										}),
-										" "
-									}),
-									this.comboBox1.Text
-								}),
-								"; "
-							}),
-							this.groupBox6.Text
-						}),
-						separator
-					}),
-					second.ToString()
-				}),
-				separator,
-				this.comboBox4.Text,
-				"; ",
-				this.groupBox1.Text,
-				" ",
-				mystyle.Name
-			});
+			return this.groupBox3.Text + " " + new decimal(mystyle.Quant).ToString() + " " + this.comboBox1.Text + "; " +
+				this.groupBox6.Text + " " + new decimal(mystyle.BoilQuant).ToString() + " " + this.comboBox4.Text + "; " +
+				this.groupBox1.Text + " " + mystyle.Name;
 		}
 
 		/// <summary>
