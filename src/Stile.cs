@@ -373,14 +373,12 @@ namespace TellaRix
 				myreader20.Read();
 				// A quantity outside the 0 to 100000000 range of the NumericUpDown makes the Value
 				// setter throw.
-				decimal num5 = new decimal(myreader20.GetFloat(4));
-				this.numericUpDown1.Value = num5;
+				this.numericUpDown1.Value = new decimal(myreader20.GetFloat(4));
 				myreader20.Close();
 				cmd.CommandText = "SELECT * FROM [Settings] WHERE [Name]=='DEFAULT_BOILING_QUANTITY';";
 				SQLiteDataReader myreader21 = cmd.ExecuteReader();
 				myreader21.Read();
-				decimal num6 = new decimal(myreader21.GetFloat(4));
-				this.numericUpDown4.Value = num6;
+				this.numericUpDown4.Value = new decimal(myreader21.GetFloat(4));
 				myreader21.Close();
 				if (!new_setting)
 				{
@@ -392,11 +390,10 @@ namespace TellaRix
 					{
 					case 0:
 					{
-						decimal myid = new decimal(mystyle.ID);
 						// The style is looked up by ID, then its group and name columns locate the
 						// tree node. A row that is missing, or renamed since the entry was stored,
 						// makes this lookup throw.
-						cmd.CommandText = "SELECT * FROM [Lagers] WHERE [ID]==" + myid.ToString() + ";";
+						cmd.CommandText = "SELECT * FROM [Lagers] WHERE [ID]==" + mystyle.ID.ToString() + ";";
 						myreader19 = cmd.ExecuteReader();
 						myreader19.Read();
 						this.treeView1.SelectedNode = this.treeView1.Nodes[this.Root].Nodes[this.Lagers].Nodes[myreader19.GetString(1)].Nodes[myreader19.GetString(2)];
@@ -404,8 +401,7 @@ namespace TellaRix
 					}
 					case 1:
 					{
-						decimal myid2 = new decimal(mystyle.ID);
-						cmd.CommandText = "SELECT * FROM [Ales] WHERE [ID]==" + myid2.ToString() + ";";
+						cmd.CommandText = "SELECT * FROM [Ales] WHERE [ID]==" + mystyle.ID.ToString() + ";";
 						myreader19 = cmd.ExecuteReader();
 						myreader19.Read();
 						this.treeView1.SelectedNode = this.treeView1.Nodes[this.Root].Nodes[this.Ales].Nodes[myreader19.GetString(1)].Nodes[myreader19.GetString(2)];
@@ -413,8 +409,7 @@ namespace TellaRix
 					}
 					case 2:
 					{
-						decimal myid3 = new decimal(mystyle.ID);
-						cmd.CommandText = "SELECT * FROM [Hybrids] WHERE [ID]==" + myid3.ToString() + ";";
+						cmd.CommandText = "SELECT * FROM [Hybrids] WHERE [ID]==" + mystyle.ID.ToString() + ";";
 						myreader19 = cmd.ExecuteReader();
 						myreader19.Read();
 						this.treeView1.SelectedNode = this.treeView1.Nodes[this.Root].Nodes[this.Hybrids].Nodes[myreader19.GetString(1)].Nodes[myreader19.GetString(2)];
@@ -422,8 +417,7 @@ namespace TellaRix
 					}
 					case 3:
 					{
-						decimal myid4 = new decimal(mystyle.ID);
-						cmd.CommandText = "SELECT * FROM [User_def] WHERE [ID]==" + myid4.ToString() + ";";
+						cmd.CommandText = "SELECT * FROM [User_def] WHERE [ID]==" + mystyle.ID.ToString() + ";";
 						myreader19 = cmd.ExecuteReader();
 						myreader19.Read();
 						this.treeView1.SelectedNode = this.treeView1.Nodes[this.Root].Nodes[this.User_def].Nodes[myreader19.GetString(1)].Nodes[myreader19.GetString(2)];
@@ -433,10 +427,8 @@ namespace TellaRix
 					// If Type is none of 0 to 3, no query runs, and this closes the reader that
 					// was already closed after DEFAULT_RECIPE_NAME.
 					myreader19.Close();
-					decimal num7 = new decimal(mystyle.Quant);
-					this.numericUpDown1.Value = num7;
-					decimal num8 = new decimal(mystyle.BoilQuant);
-					this.numericUpDown4.Value = num8;
+					this.numericUpDown1.Value = new decimal(mystyle.Quant);
+					this.numericUpDown4.Value = new decimal(mystyle.BoilQuant);
 					this.textBox1.Text = mystyle.Recipe;
 					// These searches start from the default-unit indices found above. A stored
 					// unit id that is no longer in the list keeps the default unit, not index 0.
@@ -884,12 +876,10 @@ namespace TellaRix
 				myStyle.Name = recordset.GetString(2);
 				myStyle.Recipe = this.textBox1.Text;
 				myStyle.Unit = ((DBItemUnit)this.comboBox1.SelectedItem).ID;
-				decimal quant = this.numericUpDown1.Value;
 				// The quantity is stored as a float, so three-decimal values can come back
 				// slightly different after the decimal-to-float-to-decimal round trip.
-				myStyle.Quant = decimal.ToSingle(quant);
-				decimal boilQuant = this.numericUpDown4.Value;
-				myStyle.BoilQuant = decimal.ToSingle(boilQuant);
+				myStyle.Quant = decimal.ToSingle(this.numericUpDown1.Value);
+				myStyle.BoilQuant = decimal.ToSingle(this.numericUpDown4.Value);
 				myStyle.Boil_Unit = ((DBItemUnit)this.comboBox4.SelectedItem).ID;
 				if (this.NewInstance)
 				{
@@ -1074,7 +1064,7 @@ namespace TellaRix
 				}
 				if (originalstyleinfo.Contains("%COLOR%"))
 				{
-					if ((double)recordset.GetFloat(12) < 1000.0)
+					if (recordset.GetFloat(12) < 1000.0)
 					{
 						decimal colorMax = new decimal(recordset.GetFloat(12));
 						decimal colorMin = new decimal(recordset.GetFloat(11));
