@@ -48,15 +48,15 @@ namespace TellaRix
                 main_db = main_connect;
                 ID = id;
 
-                // main_connect is opened here and closed again at 189. Each event handler reopens
+                // main_connect is opened here and closed at the end. Each event handler reopens
                 // it for its own query and closes it afterwards.
                 main_connect.Open();
 
                 list = lista;
                 objs = obj;
 
-                // All the setting reads share one transaction on main_db. It is committed at 187,
-                // and the connection is closed at 189.
+                // All the setting reads share one transaction on main_db. It is committed at the end,
+                // and then the connection is closed.
                 SQLiteTransaction sqLiteTransaction = main_db.BeginTransaction();
                 SQLiteCommand sqLiteCommand = main_db.CreateCommand();
 
@@ -152,34 +152,27 @@ namespace TellaRix
                     numericUpDown1.Value = Convert.ToDecimal(dbItemCarbonation.Temp);
                     numericUpDown2.Value = Convert.ToDecimal(dbItemCarbonation.Vol);
                     // Group 6 is the group this dialog gives to carbonation entries. Confirming
-                    // sets it again at 229.
+                    // sets it again in button1_Click.
                     list.Items[ID].Group = list.Groups[6];
                 }
 
-                decimal d2;
                 // Type ID 0 is priming sugar, entered as a percentage from 0 to 100, which is why
                 // the tooltip appends " %". Any other type is krausening, with a range of 900 to
                 // 1200 and a default of 1000.
                 if (((DBItemCarbType)comboBox1.SelectedItem).ID == 0) {
                     sqLiteCommand.CommandText = "SELECT * FROM [Settings] WHERE [Name]=='PRIMING_QUANTITY_NAME';";
-                    d2 = Convert.ToDecimal(0.0);
-                    numericUpDown3.Minimum = d2;
-                    d2 = Convert.ToDecimal(100.0);
-                    numericUpDown3.Maximum = d2;
-                    d2 = Convert.ToDecimal(100.0);
-                    numericUpDown3.Value = d2;
+                    numericUpDown3.Minimum = 0m;
+                    numericUpDown3.Maximum = 100m;
+                    numericUpDown3.Value = 100m;
                 }
                 else {
                     sqLiteCommand.CommandText = "SELECT * FROM [Settings] WHERE [Name]=='KRAUSENING_QUANTITY_NAME';";
                     // Minimum is set before Maximum here. NumericUpDown raises Maximum to meet a
                     // larger Minimum, so the 900 to 1200 range ends up valid whatever range was
                     // there before.
-                    d2 = Convert.ToDecimal(900.0);
-                    numericUpDown3.Minimum = d2;
-                    d2 = Convert.ToDecimal(1200.0);
-                    numericUpDown3.Maximum = d2;
-                    d2 = Convert.ToDecimal(1000.0);
-                    numericUpDown3.Value = d2;
+                    numericUpDown3.Minimum = 900m;
+                    numericUpDown3.Maximum = 1200m;
+                    numericUpDown3.Value = 1000m;
                 }
                 SQLiteDataReader sqLiteDataReader7 = sqLiteCommand.ExecuteReader();
                 sqLiteDataReader7.Read();
@@ -191,21 +184,17 @@ namespace TellaRix
                 sqLiteCommand.Parameters.AddWithValue("@id", ((DBItemCarbonation)comboBox2.SelectedItem).ID);
                 SQLiteDataReader sqLiteDataReader8 = sqLiteCommand.ExecuteReader();
                 sqLiteDataReader8.Read();
-                d2 = Convert.ToDecimal(sqLiteDataReader8.GetFloat(2));
-                numericUpDown2.Minimum = d2;
-                d2 = Convert.ToDecimal(sqLiteDataReader8.GetFloat(3));
-                numericUpDown2.Maximum = d2;
+                numericUpDown2.Minimum = Convert.ToDecimal(sqLiteDataReader8.GetFloat(2));
+                numericUpDown2.Maximum = Convert.ToDecimal(sqLiteDataReader8.GetFloat(3));
                 // On edit, the stored quantity replaces the 100 or 1000 default set above. It has
                 // to fit the range chosen for the entry's type, or the assignment throws.
                 if (ID != list.Items.Count) {
-                    d2 = Convert.ToDecimal(((DBItemCarbonation)objs[ID]).Quant);
-                    numericUpDown3.Value = d2;
+                    numericUpDown3.Value = Convert.ToDecimal(((DBItemCarbonation)objs[ID]).Quant);
                 }
                 else {
                     // A new entry starts at the midpoint of the style's volume range. For example,
                     // a minimum of 2.0 and a maximum of 3.0 give 2.5.
-                    d2 = (numericUpDown2.Minimum + numericUpDown2.Maximum) * 0.5m;
-                    numericUpDown2.Value = d2;
+                    numericUpDown2.Value = (numericUpDown2.Minimum + numericUpDown2.Maximum) * 0.5m;
                 }
                 sqLiteDataReader8.Close();
 
@@ -236,22 +225,19 @@ namespace TellaRix
             // type, temperature, unit, volumes and quantity are overwritten from the controls.
             DBItemCarbonation mycarb = new DBItemCarbonation((DBItemCarbonation)comboBox2.SelectedItem);
             mycarb.Type = ((DBItemCarbType)comboBox1.SelectedItem).ID;
-            decimal num1 = numericUpDown1.Value;
-            mycarb.Temp = decimal.ToSingle(num1);
+            mycarb.Temp = decimal.ToSingle(numericUpDown1.Value);
             mycarb.Unit = ((DBItemUnit)comboBox3.SelectedItem).ID;
-            num1 = numericUpDown2.Value;
-            mycarb.Vol = decimal.ToSingle(num1);
-            num1 = numericUpDown3.Value;
-            mycarb.Quant = decimal.ToSingle(num1);
+            mycarb.Vol = decimal.ToSingle(numericUpDown2.Value);
+            mycarb.Quant = decimal.ToSingle(numericUpDown3.Value);
 
             // A new entry is appended to both list and objs together, so that index ID refers to
             // the same entry in each. Image index 5 is the icon for this entry.
             if (ID == list.Items.Count) {
                 list.Items.Add(comboBox1.SelectedItem.ToString(), 5);
-                objs.Add((object)mycarb);
+                objs.Add(mycarb);
             } else {
                 list.Items[ID].Text = comboBox1.SelectedItem.ToString();
-                objs[ID] = (object)mycarb;
+                objs[ID] = mycarb;
             }
 
             // The tooltip shows one line per group box, each as its caption followed by the value.
@@ -288,18 +274,14 @@ namespace TellaRix
 
             SQLiteTransaction transaction1 = main_db.BeginTransaction();
 
-            decimal d2;
             // Switching type resets the quantity to that type's default and range. Any value the
             // user entered for the other type is discarded.
             if (((DBItemCarbType)comboBox1.SelectedItem).ID == 0) {
                 SQLiteCommand cmd1 = main_db.CreateCommand();
                 cmd1.CommandText = "SELECT * FROM [Settings] WHERE [Name]=='PRIMING_QUANTITY_NAME';";
-                d2 = Convert.ToDecimal(0.0);
-                numericUpDown3.Minimum = d2;
-                d2 = Convert.ToDecimal(100.0);
-                numericUpDown3.Maximum = d2;
-                d2 = Convert.ToDecimal(100.0);
-                numericUpDown3.Value = d2;
+                numericUpDown3.Minimum = 0m;
+                numericUpDown3.Maximum = 100m;
+                numericUpDown3.Value = 100m;
                 SQLiteDataReader r1 = cmd1.ExecuteReader();
                 r1.Read();
                 groupBox5.Text = r1.GetString(2) + ":";
@@ -308,12 +290,9 @@ namespace TellaRix
             else {
                 SQLiteCommand cmd2 = main_db.CreateCommand();
                 cmd2.CommandText = "SELECT * FROM [Settings] WHERE [Name]=='KRAUSENING_QUANTITY_NAME';";
-                d2 = Convert.ToDecimal(900.0);
-                numericUpDown3.Minimum = d2;
-                d2 = Convert.ToDecimal(1200.0);
-                numericUpDown3.Maximum = d2;
-                d2 = Convert.ToDecimal(1000.0);
-                numericUpDown3.Value = d2;
+                numericUpDown3.Minimum = 900m;
+                numericUpDown3.Maximum = 1200m;
+                numericUpDown3.Value = 1000m;
                 SQLiteDataReader r2 = cmd2.ExecuteReader();
                 r2.Read();
                 groupBox5.Text = r2.GetString(2) + ":";
@@ -336,15 +315,12 @@ namespace TellaRix
             r.Read();
             // The box keeps its value inside the bounds it is given, so the volume is read first.
             decimal volume = numericUpDown2.Value;
-            decimal minimum = Convert.ToDecimal(r.GetFloat(2));
-            numericUpDown2.Minimum = minimum;
-            decimal maximum = Convert.ToDecimal(r.GetFloat(3));
-            numericUpDown2.Maximum = maximum;
+            numericUpDown2.Minimum = Convert.ToDecimal(r.GetFloat(2));
+            numericUpDown2.Maximum = Convert.ToDecimal(r.GetFloat(3));
             // A volume that still fits the new style's range is kept. Otherwise it moves to the
             // midpoint, for example 2.5 for a range of 2.0 to 3.0.
             if ((volume > numericUpDown2.Maximum) || (volume < numericUpDown2.Minimum)) {
-                decimal average = (numericUpDown2.Minimum + numericUpDown2.Maximum) * 0.5m;
-                numericUpDown2.Value = average;
+                numericUpDown2.Value = (numericUpDown2.Minimum + numericUpDown2.Maximum) * 0.5m;
             }
             r.Close();
 
@@ -412,7 +388,7 @@ namespace TellaRix
                     if (components != null)
                         components.Dispose();
                     // The return still runs the finally block, so base.Dispose(true) is called
-                    // once. The call at 354 is reached only when disposing is false.
+                    // once. The last call is reached only when disposing is false.
                     return;
                 } finally {
                     base.Dispose(true);
