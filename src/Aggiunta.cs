@@ -87,10 +87,10 @@ namespace TellaRix
             // Image index 2 and group 5 are the additions'.
             if (ID == list.Items.Count) {
                 list.Items.Add(myadding.ToString(), 2);
-                objs.Add((object)myadding);
+                objs.Add(myadding);
             } else {
                 list.Items[ID].Text = myadding.ToString();
-                objs[ID] = (object)myadding;
+                objs[ID] = myadding;
             }
 
             list.Items[ID].ToolTipText = getToolTipForList(myadding);

@@ -69,10 +69,10 @@ namespace TellaRix
             // Image index 8 and group 8 are the notes'; the item shows the dialog's caption.
             if (ID == list.Items.Count) {
                 list.Items.Add(Text, 8);
-                objs.Add((object)mynotes);
+                objs.Add(mynotes);
             } else {
                 list.Items[ID].Text = Text;
-                objs[ID] = (object)mynotes;
+                objs[ID] = mynotes;
             }
 
             list.Items[ID].ToolTipText = getToolTipForList(mynotes);

@@ -1853,7 +1853,7 @@ namespace TellaRix
             {
                 // Bit i of PRINT_OPTIONS enables section i. For example, 5 (binary 101) enables
                 // sections 0 and 2.
-                if (((int)(1 << i) & calc) > 0)
+                if (((1 << i) & calc) > 0)
                     sezioni_da_stampare.Add(true);
                 else
                     sezioni_da_stampare.Add(false);

@@ -87,10 +87,10 @@ namespace TellaRix
             // Image index 1 and group 2 are the sugars'.
             if (ID == list.Items.Count) {
                 list.Items.Add(mysugar.ToString(), 1);
-                objs.Add((object)mysugar);
+                objs.Add(mysugar);
             } else {
                 list.Items[ID].Text = mysugar.ToString();
-                objs[ID] = (object)mysugar;
+                objs[ID] = mysugar;
             }
 
             list.Items[ID].ToolTipText = getToolTipForList(mysugar);
